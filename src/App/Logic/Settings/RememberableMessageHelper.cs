@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Specialized;
+using System.Windows.Forms;
+using Microsoft.VisualBasic.CompilerServices;
+
+namespace Alrato.Ff.App.Logic.Settings {
+    /// <summary>
+    /// Stores remembered dialog answers in user settings as a flat list of pairs: message key, then
+    /// the DialogResult name.
+    /// </summary>
+    public class RememberableMessageHelper {
+        /// <summary>
+        /// A missing list is created on first use; nothing is saved here.
+        /// </summary>
+        public static bool IsRemembered(Keys key) {
+            if ((UserSettings.Default.RememberableMessages == null)) {
+                UserSettings.Default.RememberableMessages = new StringCollection();
+                return false;
+            }
+            else {
+                return UserSettings.Default.RememberableMessages.Contains(key.ToString());
+            }
+        }
+        
+        public static DialogResult GetRememberedDialogResult(Keys key) {
+            if ((UserSettings.Default.RememberableMessages == null)) {
+                UserSettings.Default.RememberableMessages = new StringCollection();
+            }
+            else {
+                // The answer is stored right after its key, so it is read at index + 1.
+                int num = UserSettings.Default.RememberableMessages.IndexOf(key.ToString());
+                if ((num >= 0)) {
+                    string str = UserSettings.Default.RememberableMessages[(num + 1)];
+                    // Enum.Parse throws if the stored text is not a DialogResult name.
+                    return ((DialogResult)(Enum.Parse(typeof(DialogResult), str)));
+                }
+            }
+            return DialogResult.None;
+        }
+        
+        /// <summary>
+        /// A key already remembered keeps its first answer; only new keys are added and saved.
+        /// </summary>
+        public static void RememberMessage(Keys key, DialogResult result) {
+            if ((UserSettings.Default.RememberableMessages == null)) {
+                // When the list was missing, it is only created, so this first call does not store
+                // the answer.
+                UserSettings.Default.RememberableMessages = new StringCollection();
+            }
+            else {
+                int num = UserSettings.Default.RememberableMessages.IndexOf(key.ToString());
+                if ((num == -1)) {
+                    UserSettings.Default.RememberableMessages.Add(key.ToString());
+                    UserSettings.Default.RememberableMessages.Add(result.ToString());
+                    UserSettings.Default.Save();
+                }
+            }
+        }
+        
+        /// <summary>
+        /// Clears every remembered answer and saves, also when no list existed yet.
+        /// </summary>
+        public static void ResetRememberedMessages() {
+            if ((UserSettings.Default.RememberableMessages == null)) {
+                UserSettings.Default.RememberableMessages = new StringCollection();
+            }
+            else {
+                UserSettings.Default.RememberableMessages.Clear();
+            }
+            UserSettings.Default.Save();
+        }
+        
+        public enum Keys {
+            
+            PaymentPrintPreview = 0,
+            
+            PrintCancellationNotes = 1,
+        }
+    }
+}
