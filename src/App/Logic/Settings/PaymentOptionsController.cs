@@ -1,4 +1,4 @@
-using DataObjects.NET.Session;
+using static DataObjects.NET.Session;
 using Microsoft.VisualBasic.CompilerServices;
 
 namespace Alrato.Ff.App.Logic.Settings {

@@ -1,5 +1,5 @@
 using DataObjects.NET;
-using DataObjects.NET.Session;
+using static DataObjects.NET.Session;
 using Microsoft.VisualBasic.CompilerServices;
 
 namespace Alrato.Ff.App.Logic.Settings {

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using DataObjects.NET.Session;
+using static DataObjects.NET.Session;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Services;
 using Alrato.Ff.App.Metadata;

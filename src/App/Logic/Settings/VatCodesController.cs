@@ -1,5 +1,5 @@
 using DataObjects.NET;
-using DataObjects.NET.Session;
+using static DataObjects.NET.Session;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.App.Metadata;
 using Microsoft.VisualBasic.CompilerServices;
