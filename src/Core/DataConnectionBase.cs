@@ -638,6 +638,7 @@ namespace Alrato.Ff.Core {
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void OnBeforeBuildDomain() {
+			Domain.InitializeSystemObjects += InitSystemObjects;
 			if (DatabaseWasUpdated) {
 				Version oldVersion = GetDatabaseVersion();
 				// Major version 0 is excluded, so a database that reports version 0 does not have

@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Alrato.Data.Exceptions;
+using Alrato.Ff.App.UI;
+
+namespace Alrato.Ff.App.Logic
+{
+	/// <summary>
+	/// Runs the start-up procedure: language, database window, then the main window.
+	/// </summary>
+	public class BootStrapper
+	{
+		private readonly string[] args;
+		private readonly Assembly assembly;
+
+		public BootStrapper(string[] args, Assembly assembly)
+		{
+			this.args = args;
+			this.assembly = assembly;
+		}
+
+		public event EventHandler ShellShown;
+		public event EventHandler Initialize;
+
+		public static string LogFile
+		{
+			get { return Path.Combine(Path.GetTempPath(), "Alrato.Ff.App.log"); }
+		}
+
+		public void Run()
+		{
+			if (Initialize != null)
+				Initialize(this, EventArgs.Empty);
+			Application.EnableVisualStyles();
+
+			string path;
+			bool create;
+			if (!SelectDatabase(out path, out create))
+				return;
+		}
+
+		/// <summary>
+		/// Shows the database window until the user hands on a path or closes it.
+		/// </summary>
+		private bool SelectDatabase(out string path, out bool create)
+		{
+			ISelectDatabaseView view;
+			string chosen = null;
+			bool createNew = false;
+			using (Form window = (Form)CreateViewInWindow(out view))
+			{
+				SelectDatabaseController controller = ((SelectDatabaseControl)view).Controller;
+				controller.DatabaseLocated += delegate(object sender, DatabaseLocatedEventArgs e)
+				{
+					chosen = e.DatabasePath;
+					createNew = controller.CreateDatabase;
+				};
+				window.ShowDialog();
+			}
+			path = chosen;
+			create = createNew;
+			return chosen != null;
+		}
+
+		/// <summary>
+		/// Makes the control that implements <typeparamref name="T"/> (built with <paramref name="args"/>) and puts
+		/// it in a window that is not shown yet.
+		/// </summary>
+		public IControlFormView CreateViewInWindow<T>(out T view, params object[] args) where T : class
+		{
+			Type type = assembly.GetTypes().Concat(typeof(BootStrapper).Assembly.GetTypes()).First(t => typeof(T).IsAssignableFrom(t) && typeof(Control).IsAssignableFrom(t) && !t.IsAbstract);
+			Control control = (Control)Activator.CreateInstance(type, args);
+			view = (T)(object)control;
+			return new ControlForm(control);
+		}
+
+		/// <summary>
+		/// An error before the program runs (another instance is running): the user is told and this process ends.
+		/// </summary>
+		public void HandleException(object sender, ExceptionEventArgs e)
+		{
+			LogError(e.Exception, false);
+			MessageBox.Show(e.Exception.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			Environment.Exit(1);
+		}
+
+		/// <summary>
+		/// Writes an error to the log file; <paramref name="handled"/> marks one the program went on after.
+		/// </summary>
+		public static void LogError(Exception ex, bool handled)
+		{
+			try
+			{
+				File.AppendAllText(LogFile, string.Format("{0:u} {1}{2}{3}", DateTime.Now, handled ? "(handled) " : "", ex, Environment.NewLine));
+			}
+			catch (IOException)
+			{
+			}
+		}
+	}
+}

@@ -1,0 +1,94 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Alrato.Ff.App.Logic;
+using Infragistics.Win.Misc;
+
+namespace Alrato.Ff.App.UI
+{
+	/// <summary>
+	/// Base of the program's controls: a lazily made controller that follows the control's load, visibility and
+	/// disposal.
+	/// </summary>
+	public class ControlBase : UserControl, ISupportInitialize
+	{
+		private ControlControllerBase controller;
+		private bool collapsing;
+
+		protected virtual ControlControllerBase CreateController()
+		{
+			return null;
+		}
+
+		public ControlControllerBase Controller
+		{
+			get
+			{
+				if (controller == null)
+					controller = CreateController();
+				return controller;
+			}
+		}
+
+		void ISupportInitialize.BeginInit()
+		{
+		}
+
+		void ISupportInitialize.EndInit()
+		{
+		}
+
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			if (Controller != null)
+				Controller.OnLoad(e);
+		}
+
+		protected override void OnVisibleChanged(EventArgs e)
+		{
+			base.OnVisibleChanged(e);
+			if (Controller != null)
+				Controller.OnVisibleChanged(e);
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && controller != null)
+				controller.Dispose();
+			base.Dispose(disposing);
+		}
+
+		/// <summary>
+		/// When the sender expands, the other groups collapse; with <paramref name="keepOneExpanded"/> an expanded
+		/// group cannot be collapsed by the user.
+		/// </summary>
+		protected void CollapseOtherGroups(object sender, CancelEventArgs e, bool keepOneExpanded, params UltraExpandableGroupBox[] groups)
+		{
+			if (collapsing)
+				return;
+			UltraExpandableGroupBox group = (UltraExpandableGroupBox)sender;
+			if (group.Expanded)
+			{
+				e.Cancel = keepOneExpanded;
+				return;
+			}
+			collapsing = true;
+			try
+			{
+				foreach (UltraExpandableGroupBox other in groups)
+					if (other != group)
+						other.Expanded = false;
+			}
+			finally
+			{
+				collapsing = false;
+			}
+		}
+
+		protected void CollapseOtherGroups(object sender, CancelEventArgs e, params UltraExpandableGroupBox[] groups)
+		{
+			CollapseOtherGroups(sender, e, false, groups);
+		}
+	}
+}
