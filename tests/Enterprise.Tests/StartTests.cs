@@ -17,6 +17,7 @@ namespace Enterprise.Tests
 		{
 			File.Delete(SingleApplication.LockFile);
 			Language.CurrentLanguage = null;
+			UserSettings.Default.DatabasePath = "";
 			MethodInfo main = typeof(BootStrapper).Assembly.GetType("Alrato.Ff.App.Program").GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
 			string shown = null;
 			Ui.Drive(() => main.Invoke(null, new object[] { new string[0] }),

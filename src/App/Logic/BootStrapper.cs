@@ -4,6 +4,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Alrato.Data.Exceptions;
+using Alrato.Ff.Core;
+using Alrato.Ff.Localization;
 using Alrato.Ff.App.UI;
 
 namespace Alrato.Ff.App.Logic
@@ -36,10 +38,49 @@ namespace Alrato.Ff.App.Logic
 				Initialize(this, EventArgs.Empty);
 			Application.EnableVisualStyles();
 
-			string path;
-			bool create;
-			if (!SelectDatabase(out path, out create))
+			if (!OpenDatabase())
 				return;
+		}
+
+		/// <summary>
+		/// Opens the last database, or the one the user chooses in the database window; a file that cannot be
+		/// opened is refused with a message and the window shows again.
+		/// </summary>
+		private bool OpenDatabase()
+		{
+			string path = UserSettings.Default.DatabasePath;
+			bool create;
+			while (true)
+			{
+				if (string.IsNullOrEmpty(path) || !File.Exists(path))
+				{
+					if (!SelectDatabase(out path, out create))
+						return false;
+					if (!create && !File.Exists(path))
+					{
+						MessageBox.Show(string.Format(Dialogs.DatabaseNotFound, path), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+						path = null;
+						continue;
+					}
+				}
+				SqliteDataConnection connection = new SqliteDataConnection(path, null);
+				try
+				{
+					connection.Open();
+				}
+				catch (Exception ex)
+				{
+					LogError(ex, true);
+					MessageBox.Show(string.Format(Dialogs.DatabaseOpenFailed, path, ex.Message), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					path = null;
+					continue;
+				}
+				UserSettings.Default.DatabasePath = path;
+				UserSettings.Default.Save();
+				Context.Current.Connection = connection;
+				Context.Current.Session = connection.Domain.CreateSession();
+				return true;
+			}
 		}
 
 		/// <summary>

@@ -218,6 +218,20 @@ namespace Alrato.Ff.App.Logic {
         }
         
         [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public string DatabasePath {
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            get {
+                return ((string)(this["DatabasePath"]));
+            }
+            [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+            set {
+                this["DatabasePath"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Fakturabilagor")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public string AttachmentsDirectory {

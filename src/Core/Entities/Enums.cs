@@ -78,12 +78,10 @@ namespace Alrato.Ff.Core.Entities
 	}
 
 	/// <summary>
-	/// The legal form of a company.
+	/// The legal form of a company; no value of it is used yet.
 	/// </summary>
 	public enum CompanyType
 	{
-		Company = 0,
-		SoleTrader = 1,
 	}
 
 	/// <summary>

@@ -165,15 +165,6 @@ namespace Alrato.Ff.Core.Entities
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void OnSetProperty(string name, Culture culture, object value)
-		{
-			if (name == "DiscountPercent")
-				if ((decimal)value < 0 || (decimal)value > 100)
-					throw new ArgumentOutOfRangeException();
-			base.OnSetProperty(name, culture, value);
-		}
-
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnPropertyChanged(string name, Culture culture, object value)
 		{
 			if (!this.IsRemoving && !this.calculating && this.Document != null)
