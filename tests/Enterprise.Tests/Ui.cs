@@ -55,6 +55,17 @@ namespace Enterprise.Tests
 			return (T)root.Controls.Find(name, true).Single();
 		}
 
+		public static T FindOf<T>(Control root) where T : Control
+		{
+			foreach (Control c in root.Controls)
+			{
+				T found = c as T ?? FindOf<T>(c);
+				if (found != null)
+					return found;
+			}
+			return null;
+		}
+
 		/// <summary>Closes the message box on top and returns its text.</summary>
 		public static string CloseMessageBox()
 		{

@@ -6,7 +6,11 @@ using System.Windows.Forms;
 using Alrato.Data.Exceptions;
 using Alrato.Ff.Core;
 using Alrato.Ff.Localization;
+using Alrato.WinForms.Data;
 using Alrato.Ff.App.UI;
+using Alrato.Ff.App.UI.Registration;
+using Alrato.Ff.Core.Entities;
+using Alrato.Ff.Core.Services;
 
 namespace Alrato.Ff.App.Logic
 {
@@ -40,6 +44,28 @@ namespace Alrato.Ff.App.Logic
 
 			if (!OpenDatabase())
 				return;
+			CompanyProfile companyProfile = LoadCompanyProfile() ?? Register();
+			if (companyProfile == null)
+				return;
+			Context.Current.CompanyProfile = companyProfile;
+		}
+
+		/// <summary>
+		/// The company profile the user setting names, or null when it names none in this database.
+		/// </summary>
+		private static CompanyProfile LoadCompanyProfile()
+		{
+			long id = UserSettings.Default.DefaultCompanyProfile;
+			return Context.Current.Session.GetService<OnlineService>().GetCompanyProfiles().FirstOrDefault(cp => cp.ID == id);
+		}
+
+		/// <summary>
+		/// Shows the registration wizard; null when the user cancels it.
+		/// </summary>
+		private static CompanyProfile Register()
+		{
+			using (RegistrationWizard wizard = new RegistrationWizard())
+				return wizard.ShowDialog() == DialogResult.OK ? wizard.Controller.CompanyProfile : null;
 		}
 
 		/// <summary>
@@ -64,6 +90,8 @@ namespace Alrato.Ff.App.Logic
 					}
 				}
 				SqliteDataConnection connection = new SqliteDataConnection(path, null);
+				connection.AskUserToBackupDBBeforeUpgrade = c => MessageBox.Show(Dialogs.AskBackupBeforeUpgrade, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+				connection.WarnUserThatDeliveryTermsHaveBeenTruncated = text => MessageBox.Show(text, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 				try
 				{
 					connection.Open();
@@ -79,6 +107,7 @@ namespace Alrato.Ff.App.Logic
 				UserSettings.Default.Save();
 				Context.Current.Connection = connection;
 				Context.Current.Session = connection.Domain.CreateSession();
+				WinfraUserControl.Session = Context.Current.Session;
 				return true;
 			}
 		}

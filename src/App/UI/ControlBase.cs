@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Alrato.Ff.App.Logic;
+using Alrato.WinForms.Data;
 using Infragistics.Win.Misc;
 
 namespace Alrato.Ff.App.UI
@@ -10,7 +11,7 @@ namespace Alrato.Ff.App.UI
 	/// Base of the program's controls: a lazily made controller that follows the control's load, visibility and
 	/// disposal.
 	/// </summary>
-	public class ControlBase : UserControl, ISupportInitialize
+	public class ControlBase : WinfraUserControl
 	{
 		private ControlControllerBase controller;
 		private bool collapsing;
@@ -28,14 +29,6 @@ namespace Alrato.Ff.App.UI
 					controller = CreateController();
 				return controller;
 			}
-		}
-
-		void ISupportInitialize.BeginInit()
-		{
-		}
-
-		void ISupportInitialize.EndInit()
-		{
 		}
 
 		protected override void OnLoad(EventArgs e)
