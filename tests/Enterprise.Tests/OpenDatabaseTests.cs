@@ -20,14 +20,18 @@ namespace Enterprise.Tests
 			Ui.Drive(() => new BootStrapper(new string[0], typeof(BootStrapper).Assembly).Run(),
 				() => Choose(Ui.TopForm(), "groupUseExistingDb", notADatabase),
 				() => message = Ui.CloseMessageBox(),
-				() => { windowAgain = Ui.TopForm().Controls[0] is SelectDatabaseControl; Choose(Ui.TopForm(), "groupCreateNewDb", path); });
+				() => { windowAgain = Ui.TopForm().Controls[0] is SelectDatabaseControl; Choose(Ui.TopForm(), "groupCreateNewDb", path); },
+				() => Ui.TopForm().Close());
 			Assert.Contains(notADatabase, message);
 			Assert.True(windowAgain);
 			Assert.True(File.Exists(path));
 			Assert.Equal(path, UserSettings.Default.DatabasePath);
 
-			// The next start opens it without asking.
-			Ui.Drive(() => new BootStrapper(new string[0], typeof(BootStrapper).Assembly).Run());
+			// The next start opens it without asking and goes on to the registration, which is cancelled.
+			string next = null;
+			Ui.Drive(() => new BootStrapper(new string[0], typeof(BootStrapper).Assembly).Run(),
+				() => { next = Ui.TopForm().GetType().Name; Ui.TopForm().Close(); });
+			Assert.Equal("RegistrationWizard", next);
 			Assert.Equal(path, Context.Current.Connection.GetDbPath());
 		}
 
