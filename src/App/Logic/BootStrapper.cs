@@ -47,7 +47,19 @@ namespace Alrato.Ff.App.Logic
 			CompanyProfile companyProfile = LoadCompanyProfile() ?? Register();
 			if (companyProfile == null)
 				return;
-			Context.Current.CompanyProfile = companyProfile;
+			using (ShellForm shell = new ShellForm())
+			{
+				ShellController shellController = new ShellController(this, shell);
+				shellController.LoadCompanyProfile(companyProfile);
+				shell.Shown += delegate
+				{
+					if (ShellShown != null)
+						ShellShown(this, EventArgs.Empty);
+				};
+				Application.Run(shell);
+			}
+			Context.Current.Session.Dispose();
+			Context.Current.Connection.OnExitApplication();
 		}
 
 		/// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Alrato.Ff.App.Logic;
+using Alrato.Ff.Core.Entities;
 using Alrato.WinForms.Data;
 using Infragistics.Win.Misc;
 
@@ -11,7 +12,7 @@ namespace Alrato.Ff.App.UI
 	/// Base of the program's controls: a lazily made controller that follows the control's load, visibility and
 	/// disposal.
 	/// </summary>
-	public class ControlBase : WinfraUserControl
+	public partial class ControlBase : WinfraUserControl
 	{
 		private ControlControllerBase controller;
 		private bool collapsing;
@@ -50,6 +51,23 @@ namespace Alrato.Ff.App.UI
 			if (disposing && controller != null)
 				controller.Dispose();
 			base.Dispose(disposing);
+		}
+
+		/// <summary>
+		/// The name of the value added tax in the company's country.
+		/// </summary>
+		protected string GetTaxName()
+		{
+			CompanyProfile companyProfile = Context.Current.CompanyProfile;
+			return companyProfile != null && !string.IsNullOrEmpty(companyProfile.Country.TaxName) ? companyProfile.Country.TaxName : "VAT";
+		}
+
+		/// <summary>
+		/// The text with "VAT" replaced by the tax name of the company's country.
+		/// </summary>
+		protected string GetProperTaxName(string text)
+		{
+			return text.Replace("VAT", GetTaxName());
 		}
 
 		/// <summary>
