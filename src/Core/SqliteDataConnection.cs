@@ -39,7 +39,8 @@ namespace Alrato.Ff.Core {
 		/// <summary>
 		/// Opens the database: creates it when the file is missing (with the essential objects of a
 		/// new database), upgrades it when its version is older than <see cref="DataConnectionBase.CurrentVersion"/>
-		/// (after a backup, which is restored when the upgrade fails), and builds the domain.
+		/// (after a backup if the user wants one, which is restored when the upgrade fails), and builds
+		/// the domain.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Open() {
@@ -58,9 +59,10 @@ namespace Alrato.Ff.Core {
 				if (oldVersion > CurrentVersion)
 					throw new InvalidOperationException(string.Format(Strings.DatabaseIsNewer, oldVersion, CurrentVersion));
 				if (oldVersion < CurrentVersion) {
-					if (AskUserToBackupDBBeforeUpgrade != null && !AskUserToBackupDBBeforeUpgrade(this))
-						throw new OperationCanceledException(Strings.UpgradeCancelled);
-					backupFile = BackupDatabaseBeforeUpgrade();
+					// The user chooses whether a backup is made first (without an answer it is);
+					// only an upgrade with a backup can be undone when a step fails.
+					if (AskUserToBackupDBBeforeUpgrade == null || AskUserToBackupDBBeforeUpgrade(this))
+						backupFile = BackupDatabaseBeforeUpgrade();
 					DatabaseWasUpdated = true;
 				}
 			}

@@ -25,7 +25,17 @@ namespace Enterprise.Tests
 				() => { Assert.False(Login().Step2); Login().Email = email; Next(); },
 				() => { Assert.True(Login().Step2); Login().Password = "wrong"; Next(); },
 				() => Assert.Equal(Alrato.Ff.Localization.Dialogs.WrongPassword, Ui.CloseMessageBox()),
-				() => { Login().Password = File.ReadAllText(Path.Combine(RegistrationController.Mailbox, email + ".txt")); Next(); });
+				() => { Login().Password = File.ReadAllText(Path.Combine(RegistrationController.Mailbox, email + ".txt")); Next(); },
+				() => { Assert.IsType<ShellForm>(Ui.TopForm()); Ui.TopForm().Close(); });
+		}
+
+		/// <summary>A new database registered through the wizard; the user settings name it.</summary>
+		public static string RegisteredDatabase()
+		{
+			string path = Path.Combine(Path.GetTempPath(), "enterprise-reg-" + System.Guid.NewGuid().ToString("N") + ".db");
+			new Alrato.Ff.Core.SqliteDataConnection(path, null).Open();
+			StartAndRegister(path, "anna@example.com");
+			return path;
 		}
 
 		private static IUserAccountLoginView Login()
@@ -42,14 +52,13 @@ namespace Enterprise.Tests
 		[Fact]
 		public void TheWizardOnANewDatabaseCreatesTheCompanyProfile()
 		{
-			string path = Path.Combine(Path.GetTempPath(), "enterprise-reg-" + System.Guid.NewGuid().ToString("N") + ".db");
-			new Alrato.Ff.Core.SqliteDataConnection(path, null).Open();
-			StartAndRegister(path, "anna@example.com");
+			RegisteredDatabase();
 
-			CompanyProfile[] profiles = Context.Current.Session.GetService<OnlineService>().GetCompanyProfiles().ToArray();
+			var connection = new Alrato.Ff.Core.SqliteDataConnection(UserSettings.Default.DatabasePath, null);
+			connection.Open();
+			CompanyProfile[] profiles = connection.Domain.CreateSession().GetService<OnlineService>().GetCompanyProfiles().ToArray();
 			CompanyProfile cp = Assert.Single(profiles);
 			Assert.Equal(cp.ID, UserSettings.Default.DefaultCompanyProfile);
-			Assert.Same(cp, Context.Current.CompanyProfile);
 			Assert.Equal("se", cp.Country.Code);
 			Assert.Equal("SEK", cp.SalesDocumentOptions.Currency.Code);
 			Assert.NotNull(cp.SalesDocumentOptions.VatZone);

@@ -66,6 +66,20 @@ namespace Enterprise.Tests
 			return null;
 		}
 
+		/// <summary>Replaces the text as the user's typing does.</summary>
+		public static void Type(TextBoxBase box, string text)
+		{
+			box.Focus();
+			box.SelectAll();
+			box.SelectedText = text;
+		}
+
+		/// <summary>Clicks the control as the user does.</summary>
+		public static void Click(Control control)
+		{
+			typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+		}
+
 		/// <summary>Closes the message box on top and returns its text.</summary>
 		public static string CloseMessageBox()
 		{

@@ -7,6 +7,7 @@ using Alrato.Data.Exceptions;
 using Alrato.Ff.Core;
 using Alrato.Ff.Localization;
 using Alrato.WinForms.Data;
+using Alrato.Ff.App.Logic.Settings;
 using Alrato.Ff.App.UI;
 using Alrato.Ff.App.UI.Registration;
 using Alrato.Ff.Core.Entities;
@@ -157,6 +158,22 @@ namespace Alrato.Ff.App.Logic
 			Control control = (Control)Activator.CreateInstance(type, args);
 			view = (T)(object)control;
 			return new ControlForm(control);
+		}
+
+		/// <summary>
+		/// Shows the message unless the user asked not to see it again.
+		/// </summary>
+		public DialogResult ShowDismissableDialog(DismissableMessageHelper.Keys key, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+		{
+			if (DismissableMessageHelper.IsDismissed(key))
+				return DialogResult.None;
+			using (DismissableMessageForm form = new DismissableMessageForm(text, caption, buttons))
+			{
+				DialogResult result = form.ShowDialog();
+				if (form.DontShowAgain)
+					DismissableMessageHelper.Dismiss(key);
+				return result;
+			}
 		}
 
 		/// <summary>

@@ -19,13 +19,12 @@ namespace Alrato.Ff.Core.Entities
 		}
 
 		/// <summary>
-		/// Rounds a document total according to the rounding mode.
+		/// Rounds a document total according to the rounding mode; None, the only mode, rounds to
+		/// money.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static decimal RoundMoney(decimal value, RoundingMode roundingMode)
 		{
-			if (roundingMode == RoundingMode.Integer)
-				return Math.Round(value, 0, MidpointRounding.AwayFromZero) + new decimal(0, 0, 0, false, 2);
 			return RoundMoney(value);
 		}
 

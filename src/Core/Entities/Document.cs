@@ -141,14 +141,15 @@ namespace Alrato.Ff.Core.Entities
 		#region Copying
 
 		/// <summary>
-		/// Creates a new document of the same type in the given number series. With
-		/// <paramref name="keepRelation"/> the copy is listed among the related documents of this
-		/// one; <paramref name="negatives"/> negates the quantities of copied items.
+		/// Creates a new document of the same type in the given number series, with the options of
+		/// this one. With <paramref name="keepRelation"/> the copy is listed among the related
+		/// documents of this one; <paramref name="negatives"/> negates the quantities of copied items.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual Document Copy(NumberSeries numberSeries, bool keepRelation, bool negatives, bool? copyMessages)
 		{
 			Document copy = (Document)this.Session.CreateObject(this.Type.SourceType, this.CompanyProfile, numberSeries);
+			copy.SetProtectedProperty("Options", this.Options);
 			copy.Language = this.Language;
 			copy.DocumentLayout = this.DocumentLayout;
 			copy.CustomerReference = this.CustomerReference;

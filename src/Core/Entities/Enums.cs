@@ -22,8 +22,6 @@ namespace Alrato.Ff.Core.Entities
 	{
 		/// <summary>Rounded to money (two decimals) only.</summary>
 		None = 0,
-		/// <summary>Rounded to whole currency units (öresavrundning).</summary>
-		Integer = 1,
 	}
 
 	/// <summary>

@@ -163,6 +163,18 @@ namespace Alrato.Ff.Core.Entities
 			base.OnSetProperty(name, culture, value);
 		}
 
+		/// <summary>
+		/// Line totals depend on the vat mode, so every sales item is recalculated when it changes.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void OnPropertyChanged(string name, Culture culture, object value)
+		{
+			if (name == "VatMode" && !this.IsRemoving)
+				foreach (Item item in this.Items)
+					((SalesItem)item).Recalculate();
+			base.OnPropertyChanged(name, culture, value);
+		}
+
 		#endregion
 
 		#region Removing

@@ -164,6 +164,15 @@ namespace Alrato.Ff.Core.Entities
 			this.SetProtectedProperty("GrossTotal", grossTotal);
 		}
 
+		/// <summary>
+		/// Recalculates the line for the document's present vat mode.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal void Recalculate()
+		{
+			this.CalculateLine(this.GetSalesDocument().VatMode == VatMode.Gross);
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnPropertyChanged(string name, Culture culture, object value)
 		{
