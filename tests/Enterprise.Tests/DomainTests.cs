@@ -169,6 +169,15 @@ namespace Enterprise.Tests
 				Assert.Equal(0M, d.VatTotal);
 				Assert.Equal(new object[] { 50000M, 25000M, "19800101-1234", "Kiruna 1:1" },
 					new object[] { d.RotFradragMaximumAmount, d.RutFradragMaximumAmount, d.RotFradragPersonIds, d.RotFradragProperty });
+
+				// A customer without addresses in a zone gets the zone of its settings.
+				Customer export = s.GetService<CreationService>().Customer(cp, "Export AS");
+				export.SalesDocumentOptions.VatZone = s.CreateQuery("Select VatZone").Execute().Cast<VatZone>().Single(z => z.Name == "Export");
+				d.Customer = export;
+				Assert.Equal("Export", d.VatZone.Name);
+				Assert.Null(d.DeliveryAddress);
+				Assert.Same(cp.InvoiceOptions.PaymentTerms, d.PaymentTerms.Original);
+				Assert.Equal(VatMode.Net, d.VatMode);
 			}
 		}
 

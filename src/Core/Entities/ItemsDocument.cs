@@ -147,12 +147,10 @@ namespace Alrato.Ff.Core.Entities
 
 		/// <summary>
 		/// Called before a new customer is stored; <see cref="Customer"/> still holds the old one.
-		/// Takes a snapshot of the new customer's billing address.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected virtual void OnChangeCustomer(Customer newCustomer)
 		{
-			this.SetProperty("Address", newCustomer != null && newCustomer.Address != null ? newCustomer.Address.GetSnapshot() : null);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -164,11 +162,15 @@ namespace Alrato.Ff.Core.Entities
 		}
 
 		/// <summary>
-		/// Line totals depend on the vat mode, so every sales item is recalculated when it changes.
+		/// Once a new customer is stored, its billing address is taken as a snapshot; what follows a
+		/// changed address (a sales document's vat zone) then sees the new customer. Line totals
+		/// depend on the vat mode, so every sales item is recalculated when it changes.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnPropertyChanged(string name, Culture culture, object value)
 		{
+			if (name == "Customer" && !this.IsRemoving)
+				this.SetProperty("Address", value != null && ((Customer)value).Address != null ? ((Customer)value).Address.GetSnapshot() : null);
 			if (name == "VatMode" && !this.IsRemoving)
 				foreach (Item item in this.Items)
 					((SalesItem)item).Recalculate();

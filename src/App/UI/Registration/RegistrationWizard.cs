@@ -11,8 +11,8 @@ namespace Alrato.Ff.App.UI.Registration
 	public class RegistrationWizard : Form
 	{
 		private readonly Panel page = new Panel { Dock = DockStyle.Fill };
-		private readonly Button next = new Button { Text = Dialogs.NextButton, Anchor = AnchorStyles.Right | AnchorStyles.Bottom };
-		private readonly Button cancel = new Button { Text = Dialogs.CancelButton, Anchor = AnchorStyles.Right | AnchorStyles.Bottom, DialogResult = DialogResult.Cancel };
+		private readonly Button next = new Button { Text = Dialogs.NextButton };
+		private readonly Button cancel = new Button { Text = Dialogs.CancelButton, DialogResult = DialogResult.Cancel };
 		private readonly UserAccountLoginControl login = new UserAccountLoginControl { Dock = DockStyle.Top };
 		private readonly RegistrationController controller;
 
@@ -27,8 +27,9 @@ namespace Alrato.Ff.App.UI.Registration
 			cancel.SetBounds(349, 8, 75, 23);
 			buttons.Controls.Add(next);
 			buttons.Controls.Add(cancel);
-			Controls.Add(page);
 			Controls.Add(buttons);
+			Controls.Add(page);
+			page.BringToFront();
 			page.Controls.Add(new RegisterCompanyProfileWelcomeControl { Dock = DockStyle.Fill });
 			AcceptButton = next;
 			CancelButton = cancel;
