@@ -82,7 +82,7 @@ namespace Alrato.Ff.Core {
 						UpgradeDatabase(oldVersion, session);
 					}
 				}
-				if (IsUpdating)
+				if (DatabaseWasCreated || DatabaseWasUpdated)
 					UpdateDatabaseVersion();
 			}
 			catch (Exception) {

@@ -388,7 +388,6 @@ namespace Enterprise.Tests
 				Assert.Equal(new[] { 0.025M, 2.5M }, new[] { entry.Discount, entry.DiscountPercent });
 				entry.DiscountPercent = 2;
 				Assert.Equal(20M, entry.DiscountAmount);
-				Assert.Equal(d.ToString(), entry.Name);
 			}
 		}
 

@@ -18,8 +18,8 @@ namespace Enterprise.Tests
 			return s.CreateQuery(query).Execute().Cast<T>().ToArray();
 		}
 
-		/// <summary>Closes the test database's session and writes the version as the latest one.</summary>
-		private static void MarkVersion(TestDatabase db, string version)
+		/// <summary>Closes the test database's session, runs the SQL and writes the version as the latest one.</summary>
+		private static void MarkVersion(TestDatabase db, string version, string sql = null)
 		{
 			db.Session.Dispose();
 			SqliteConnection.ClearAllPools();
@@ -27,6 +27,11 @@ namespace Enterprise.Tests
 			using (var command = connection.CreateCommand())
 			{
 				connection.Open();
+				if (sql != null)
+				{
+					command.CommandText = sql;
+					command.ExecuteNonQuery();
+				}
 				command.CommandText = "INSERT INTO \"VERSIONS\" (\"Version\", \"Date\") VALUES (@version, @date)";
 				command.Parameters.Add(new SqliteParameter("@version", version));
 				command.Parameters.Add(new SqliteParameter("@date", "2015-01-01 00:00:00"));
@@ -153,6 +158,38 @@ namespace Enterprise.Tests
 					Assert.Equal(before, File.ReadAllBytes(db.Path));
 					Assert.Null(db.Connection.Domain);
 					Assert.Equal(new Version(5, 7, 5), db.Connection.GetDatabaseVersion());
+				}
+				finally
+				{
+					DeleteBackups(db);
+				}
+			}
+		}
+
+		[Fact]
+		public void A53DatabaseAlsoGetsTheStepsOfTheVersionsBetween()
+		{
+			using (var db = new TestDatabase())
+			{
+				try
+				{
+					Session s = db.Session;
+					CreationService create = s.GetService<CreationService>();
+					CompanyProfile cp = create.CompanyProfile("Firma AB", s.GetService<LookupService>().Country("se"));
+					long quote = s.CreateObject<Quote>(cp, null).ID;
+					long reminder = s.CreateObject<ReminderTerms>(cp, "Påminnelse").ID;
+					long code = create.VatCode(cp.Country, "Special", 0.1M, null).ID;
+					MarkVersion(db, "5.3", "UPDATE \"Quote\" SET \"PaymentTerms\" = NULL");
+
+					s = Open(db, true);
+					cp = s.GetService<OnlineService>().GetCompanyProfiles().Single();
+					PaymentTerms terms = Select<Quote>(s, "Select Quote Where {ID} = " + quote).Single().PaymentTerms;
+					Assert.True(terms.IsSnapshot);
+					Assert.Same(cp.InvoiceOptions.PaymentTerms, terms.Original);
+					Assert.Same(cp.EmailTemplates[0], Select<ReminderTerms>(s, "Select ReminderTerms Where {ID} = " + reminder).Single().EmailTemplate);
+					Assert.Equal("Special", Select<VatCode>(s, "Select VatCode Where {ID} = " + code).Single().Label);
+					Assert.Equal("CLN", cp.DocumentLayouts[0].Template);
+					Assert.Equal(DataConnectionBase.CurrentVersion, db.Connection.GetDatabaseVersion());
 				}
 				finally
 				{
