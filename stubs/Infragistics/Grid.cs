@@ -147,7 +147,7 @@ namespace Infragistics.Win.UltraWinGrid
                     ResetRows();
                     break;
                 case ListChangedType.ItemChanged:
-                    if (e.NewIndex >= 0 && e.NewIndex < DataRowCount) view.InvalidateRow(RowToView(new UltraGridRow(this, e.NewIndex, false)));
+                    if (e.NewIndex >= 0 && e.NewIndex < DataRowCount && RowToView(new UltraGridRow(this, e.NewIndex, false)) < view.RowCount) view.InvalidateRow(RowToView(new UltraGridRow(this, e.NewIndex, false)));
                     else view.Invalidate();
                     break;
                 case ListChangedType.PropertyDescriptorAdded:
@@ -242,6 +242,7 @@ namespace Infragistics.Win.UltraWinGrid
             suppress++;
             try
             {
+                view.CancelEdit();
                 view.CurrentCell = null;
                 if (view.Columns.Count > 0) view.RowCount = ViewRowCount;
                 view.CurrentCell = null;
@@ -361,6 +362,7 @@ namespace Infragistics.Win.UltraWinGrid
             var row = ViewToRow(e.RowIndex);
             var column = ColumnAt(e.ColumnIndex);
             var old = GetCellValue(row, column);
+            if ((e.Value as string ?? "") == FormatValue(column, old)) return;
             if (TryParse(column, old, e.Value as string ?? "", out var value)) Update(e.RowIndex, row, column, old, value);
         }
 

@@ -1,9 +1,8 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using Alrato.Data;
-using Alrato.Data.Services;
 using Alrato.Ff.App.Logic;
+using Alrato.Ff.App.Logic.Documents;
 using Alrato.Ff.App.UI;
 using Alrato.Ff.App.UI.Settings;
 using Alrato.Ff.Core.Entities;
@@ -41,8 +40,8 @@ namespace Enterprise.Tests
 		{
 			RegistrationTests.RegisteredDatabase();
 			int rotChanges = 0;
-			BatchEventsHandler handler = e => rotChanges += e.Events.OfType<AutoChangeEventArgs>().Count(c => c.Property == "ActivateRotFradrag");
-			EventService.AfterChanges += handler;
+			EventHandler handler = (s, e) => rotChanges++;
+			ItemsController.RotFradragChanged += handler;
 			try
 			{
 				InShell(shell =>
@@ -56,7 +55,7 @@ namespace Enterprise.Tests
 			}
 			finally
 			{
-				EventService.AfterChanges -= handler;
+				ItemsController.RotFradragChanged -= handler;
 			}
 			Assert.Equal(1, rotChanges);
 			var reopened = new Alrato.Ff.Core.SqliteDataConnection(UserSettings.Default.DatabasePath, null);

@@ -41,13 +41,23 @@ namespace Alrato.Ff.App.Logic
 		{
 			if (Initialize != null)
 				Initialize(this, EventArgs.Empty);
+			// Mono saves a setting that was never read as empty, so every default is read once before the first Save.
+			foreach (System.Configuration.SettingsProperty property in UserSettings.Default.Properties)
+				GC.KeepAlive(UserSettings.Default[property.Name]);
 			Application.EnableVisualStyles();
+			// An error in a window's event is told to the user, and the program goes on.
+			Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e)
+			{
+				LogError(e.Exception, true);
+				MessageBox.Show(e.Exception.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			};
 
 			if (!OpenDatabase())
 				return;
 			CompanyProfile companyProfile = LoadCompanyProfile() ?? Register();
 			if (companyProfile == null)
 				return;
+			Context.Current.CompanyProfile = companyProfile;
 			using (ShellForm shell = new ShellForm())
 			{
 				ShellController shellController = new ShellController(this, shell);

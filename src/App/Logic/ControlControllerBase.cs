@@ -63,6 +63,20 @@ namespace Alrato.Ff.App.Logic
 			Session.ExecTransactionally(TransactionMode.Nested, operation);
 		}
 
+		/// <summary>
+		/// Reloads now while the view is visible; otherwise flags the reload for when it shows again.
+		/// </summary>
+		protected void ReloadIfVisible(Action reload, ref bool needsReload)
+		{
+			if (View.Visible)
+			{
+				reload();
+				needsReload = false;
+			}
+			else
+				needsReload = true;
+		}
+
 		internal static void RaiseCompanyProfileLoaded(CompanyProfile companyProfile)
 		{
 			if (CompanyProfileLoaded != null)

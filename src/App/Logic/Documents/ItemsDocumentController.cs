@@ -18,6 +18,7 @@ using Alrato.Ff.Localization;
 using Alrato.Common.BaseClasses;
 using CompanyType = Alrato.Ff.Core.Entities.CompanyType;
 using System.Linq;
+using DataObject = DataObjects.NET.DataObject;
 
 namespace Alrato.Ff.App.Logic.Documents
 {

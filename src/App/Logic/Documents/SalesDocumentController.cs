@@ -19,6 +19,7 @@ using Alrato.Ff.Localization;
 using Alrato.Ff.Common.BaseClasses;
 using CompanyType = Alrato.Ff.Core.Entities.CompanyType;
 using CompanyProfile = Alrato.Ff.Core.Entities.CompanyProfile;
+using DataObject = DataObjects.NET.DataObject;
 
 // ReSharper disable once CheckNamespace
 namespace Alrato.Ff.App.Logic.Documents
@@ -41,17 +42,17 @@ namespace Alrato.Ff.App.Logic.Documents
 			// change events; credit notes never get these handlers.
 			if ((view as ISalesDocumentView) != null && (view as ICreditNoteView) == null)
 			{
-				this.ItemsController.RotFradragChanged += this.ItemsControllerOnRotFradragChanged;
+				ItemsController.RotFradragChanged += this.ItemsControllerOnRotFradragChanged;
 				// Each subscription gets a matching unsubscribe registered with the disposer so
 				// the items controller does not keep this controller alive after disposal.
 				this.Disposer.Register(delegate
 				{
-					this.ItemsController.RotFradragChanged -= this.ItemsControllerOnRotFradragChanged;
+					ItemsController.RotFradragChanged -= this.ItemsControllerOnRotFradragChanged;
 				});
-				this.ItemsController.RutFradragChanged += this.ItemsControllerOnRutFradragChanged;
+				ItemsController.RutFradragChanged += this.ItemsControllerOnRutFradragChanged;
 				this.Disposer.Register(delegate
 				{
-					this.ItemsController.RutFradragChanged -= this.ItemsControllerOnRutFradragChanged;
+					ItemsController.RutFradragChanged -= this.ItemsControllerOnRutFradragChanged;
 				});
 			}
 		}

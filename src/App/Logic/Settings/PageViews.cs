@@ -125,5 +125,7 @@ namespace Alrato.Ff.App.Logic.Settings
 	{
 		/// <summary>Opens the e-mail templates group.</summary>
 		void ActivateEmailTemplatesView();
+		/// <summary>Files were attached to a document; it may be raised off the UI thread.</summary>
+		void DocumentAttachmentsChanged(object sender, System.EventArgs e);
 	}
 }

@@ -25,6 +25,19 @@ namespace Alrato.Ff.App.UI.Settings
 				return page;
 			});
 			Add(Dialogs.LicenseInformation, () => new LicenseInformationControl());
+			Add(Dialogs.ROTPercentages, () => new ROTPercentagesControl());
+			Add(Dialogs.RUTPercentages, () => new RUTPercentagesControl());
+			Add(Dialogs.VatCodes, () => new VatCodesControl());
+			Add(Dialogs.VatGroups, () => new VatGroupsControl());
+			Add(Dialogs.VatCodeReferences, () => new VatCodeReferencesControl());
+			Add(Dialogs.SalesDocumentPriceOptions, () => new SalesDocumentPriceOptionsControl());
+			Add(Dialogs.SalesDocumentVatOptions, () => new SalesDocumentVatOptionsControl());
+			Add(Dialogs.PaymentOptions, () => new PaymentOptionsControl());
+			Add(Dialogs.QuoteOptions, () => new QuoteOptionsControl());
+			Add(Dialogs.SalesOrderOptions, () => new SalesOrderOptionsControl());
+			Add(Dialogs.PaymentTerms, () => new PaymentTermsControl());
+			Add(Dialogs.ReminderTerms, () => new ReminderTermsControl());
+			Add(Dialogs.GeneralSettings, () => new GeneralControl());
 			Controls.Add(content);
 			Controls.Add(pages);
 			pages.SelectedIndexChanged += delegate { ShowPage(pages.SelectedIndex); };
@@ -58,6 +71,17 @@ namespace Alrato.Ff.App.UI.Settings
 			}
 			content.Controls.Clear();
 			content.Controls.Add(page);
+		}
+
+		/// <summary>
+		/// The pages not shown are not children; they are disposed here, which ends their controllers.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				foreach (Control page in created.Values)
+					page.Dispose();
+			base.Dispose(disposing);
 		}
 	}
 }

@@ -1,0 +1,63 @@
+using System.Windows.Forms;
+using Alrato.Ff.App.Logic;
+using Alrato.Ff.App.Logic.Documents;
+using Alrato.Ff.Localization;
+using Infragistics.Win.UltraWinToolbars;
+
+namespace Alrato.Ff.App.UI.Documents
+{
+	/// <summary>
+	/// The credit-note page.
+	/// </summary>
+	public class CreditNoteControl : DocumentControlBase, ICreditNoteView
+	{
+		private readonly CreditNoteItemsControl items = new CreditNoteItemsControl();
+		private ButtonTool appendItemsTool;
+
+		public CreditNoteControl()
+		{
+			items.Name = "items";
+			items.Dock = DockStyle.Fill;
+			mainPanel.Controls.Add(items);
+			SetDocumentNumberLabel(Strings.VoucherType_CreditNote);
+			ShowSecondAddress = false;
+			ShowDeliveryDate = true;
+		}
+
+		protected override ControlControllerBase CreateController()
+		{
+			return new CreditNoteController(this);
+		}
+
+		public new CreditNoteController Controller
+		{
+			get { return (CreditNoteController)base.Controller; }
+		}
+
+		SalesDocumentController ISalesDocumentView.Controller
+		{
+			get { return Controller; }
+		}
+
+		public ItemsController Items
+		{
+			get { return items.Controller; }
+		}
+
+		/// <summary>
+		/// Adds taking items from another document and cancelling to the Proceed menu.
+		/// </summary>
+		public override void FillToolbars()
+		{
+			base.FillToolbars();
+			appendItemsTool = AddTool(proceedWorkTool.Tools, "AppendItemsToDocument", Dialogs.ToolbarAppendItemsToDocument, null);
+			AddTool(proceedWorkTool.Tools, "CancelObject", Dialogs.ToolbarCancelObject, null);
+		}
+
+		public override void SetLocked(bool isLocked)
+		{
+			base.SetLocked(isLocked);
+			appendItemsTool.SharedProps.Enabled = !isLocked;
+		}
+	}
+}

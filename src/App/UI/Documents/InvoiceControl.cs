@@ -1,0 +1,61 @@
+using System.Windows.Forms;
+using Alrato.Ff.App.Logic;
+using Alrato.Ff.App.Logic.Documents;
+using Alrato.Ff.Localization;
+using Infragistics.Win.UltraWinToolbars;
+
+namespace Alrato.Ff.App.UI.Documents
+{
+	/// <summary>
+	/// The invoice page.
+	/// </summary>
+	public class InvoiceControl : DocumentControlBase, IInvoiceView
+	{
+		private readonly InvoiceItemsControl items = new InvoiceItemsControl();
+		private ButtonTool appendItemsTool;
+
+		public InvoiceControl()
+		{
+			items.Name = "items";
+			items.Dock = DockStyle.Fill;
+			mainPanel.Controls.Add(items);
+			SetDocumentNumberLabel(Strings.VoucherType_Invoice);
+			ShowDeliveryDate = true;
+		}
+
+		protected override ControlControllerBase CreateController()
+		{
+			return new InvoiceController(this);
+		}
+
+		public new InvoiceController Controller
+		{
+			get { return (InvoiceController)base.Controller; }
+		}
+
+		SalesDocumentController ISalesDocumentView.Controller
+		{
+			get { return Controller; }
+		}
+
+		public ItemsController Items
+		{
+			get { return items.Controller; }
+		}
+
+		/// <summary>
+		/// Adds taking items from another document to the Proceed menu.
+		/// </summary>
+		public override void FillToolbars()
+		{
+			base.FillToolbars();
+			appendItemsTool = AddTool(proceedWorkTool.Tools, "AppendItemsToDocument", Dialogs.ToolbarAppendItemsToDocument, null);
+		}
+
+		public override void SetLocked(bool isLocked)
+		{
+			base.SetLocked(isLocked);
+			appendItemsTool.SharedProps.Enabled = !isLocked;
+		}
+	}
+}
