@@ -213,11 +213,14 @@ namespace Alrato.Ff.Core {
 		}
 
 		/// <summary>
-		/// The cloud stand-in is a folder: the backup is kept there like any other.
+		/// Backs up into the folder, then uploads that copy to the cloud backup service.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public override void BackupDatabaseWithCloud(string backupFolder, int backupVersionsToKeep, string password) {
 			BackupDatabase(backupFolder, backupVersionsToKeep);
+			string name = Path.GetFileNameWithoutExtension(this.databasePath);
+			string newest = Directory.GetFiles(GetBackupFolderFullPath(backupFolder), name + "_*.db").OrderByDescending(f => f, StringComparer.Ordinal).First();
+			new CloudBackup.CloudBackupClient(CloudBackup.CloudBackupClient.ConfiguredFolder).Upload(newest);
 		}
 
 		/// <summary>

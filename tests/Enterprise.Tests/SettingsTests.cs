@@ -470,6 +470,8 @@ namespace Enterprise.Tests
 						string[] copies = System.IO.Directory.GetFiles(folder);
 						Assert.Equal(2, copies.Length);
 						Assert.Equal(new System.IO.FileInfo(db.Path).Length, new System.IO.FileInfo(copies[0]).Length);
+						// With online backup on, the newest copy also goes to the cloud backup stand-in's folder.
+						Assert.True(System.IO.File.Exists(System.IO.Path.Combine(CloudBackup.CloudBackupClient.ConfiguredFolder, System.IO.Path.GetFileName(copies.Max()))));
 					});
 				}
 			}

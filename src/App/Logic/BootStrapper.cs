@@ -69,8 +69,23 @@ namespace Alrato.Ff.App.Logic
 				};
 				Application.Run(shell);
 			}
+			UserSettings settings = UserSettings.Default;
+			if (settings.BackupMode == 2 || (settings.BackupMode == 1 && MessageBox.Show(Dialogs.AskBackupOnClose, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
+				Backup(Context.Current.Connection);
 			Context.Current.Session.Dispose();
 			Context.Current.Connection.OnExitApplication();
+		}
+
+		/// <summary>
+		/// Backs the database up into the backup folder, and to the cloud backup when it is on.
+		/// </summary>
+		public static void Backup(DataConnectionBase connection)
+		{
+			UserSettings settings = UserSettings.Default;
+			if (settings.OnlineBackup)
+				connection.BackupDatabaseWithCloud(settings.BackupDirectory, settings.BackupVersionsToKeep, connection.GetDatabaseBackupPassword());
+			else
+				connection.BackupDatabase(settings.BackupDirectory, settings.BackupVersionsToKeep);
 		}
 
 		/// <summary>

@@ -42,7 +42,7 @@ namespace Alrato.Ff.App.UI.Settings
 		private void btnBackupNow_Click(object sender, EventArgs e)
 		{
 			UserSettings settings = UserSettings.Default;
-			Context.Current.Connection.BackupDatabase(settings.BackupDirectory, settings.BackupVersionsToKeep);
+			BootStrapper.Backup(Context.Current.Connection);
 			lblBackupResult.Text = string.Format(Dialogs.BackupDone, Context.Current.Connection.GetBackupFolderFullPath(settings.BackupDirectory));
 		}
 	}
