@@ -23,7 +23,7 @@ namespace Enterprise.Tests
 		/// <summary>
 		/// A company in a new database, loaded into a main window as the start does, showing the credit-note page.
 		/// </summary>
-		private sealed class Shell : IDisposable
+		internal sealed class Shell : IDisposable
 		{
 			public readonly TestDatabase Db = new TestDatabase();
 			public readonly CompanyProfile Company;
@@ -97,7 +97,7 @@ namespace Enterprise.Tests
 		}
 
 		/// <summary>The items of the toolbars and their menus.</summary>
-		private static IEnumerable<ToolStripItem> ToolItems(Control root)
+		internal static IEnumerable<ToolStripItem> ToolItems(Control root)
 		{
 			IEnumerable<ToolStripItem> items = root is ToolStrip ? ((ToolStrip)root).Items.Cast<ToolStripItem>() : Enumerable.Empty<ToolStripItem>();
 			items = items.Concat(items.OfType<ToolStripDropDownItem>().SelectMany(d => d.DropDownItems.Cast<ToolStripItem>()));

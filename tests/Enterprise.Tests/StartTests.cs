@@ -12,6 +12,12 @@ namespace Enterprise.Tests
 {
 	public class StartTests
 	{
+		// The tests keep their own lock, so a program running beside them does not count as the first instance.
+		static StartTests()
+		{
+			SingleApplication.LockFile = Path.Combine(Path.GetTempPath(), "enterprise-tests.lock");
+		}
+
 		[Fact]
 		public void StartSetsSwedishAndShowsDatabaseWindow()
 		{

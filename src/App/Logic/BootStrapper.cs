@@ -41,9 +41,10 @@ namespace Alrato.Ff.App.Logic
 		{
 			if (Initialize != null)
 				Initialize(this, EventArgs.Empty);
-			// Mono saves a setting that was never read as empty, so every default is read once before the first Save.
+			// Mono saves a setting that was never set as empty, so every default is set to itself before the first Save.
 			foreach (System.Configuration.SettingsProperty property in UserSettings.Default.Properties)
-				GC.KeepAlive(UserSettings.Default[property.Name]);
+				if (UserSettings.Default[property.Name] != null)
+					UserSettings.Default[property.Name] = UserSettings.Default[property.Name];
 			Application.EnableVisualStyles();
 			// An error in a window's event is told to the user, and the program goes on.
 			Application.ThreadException += delegate(object sender, System.Threading.ThreadExceptionEventArgs e)

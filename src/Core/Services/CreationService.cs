@@ -202,6 +202,15 @@ namespace Alrato.Ff.Core.Services
             return Session.CreateObject<Correction>(customer, -amount);
         }
 
+        /// <summary>
+        /// Writes a line into the history of the document.
+        /// </summary>
+        [Transactional]
+        public virtual DocumentLog DocumentLog(Document document, string text)
+        {
+            return Session.CreateObject<DocumentLog>(document, text);
+        }
+
         #endregion
 
         #region Countries, currencies and VAT

@@ -1,19 +1,25 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Alrato.Common.BaseClasses;
+using Alrato.Ff.App.Logic.Documents.Helpers;
+using Alrato.Ff.App.Logic.Settings;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Exceptions;
 using Alrato.Ff.Core.Services;
 using Alrato.Ff.Localization;
 using DataObjects.NET;
+using Interaction = Microsoft.VisualBasic.Interaction;
+using Reports;
 using DataObject = DataObjects.NET.DataObject;
 
 namespace Alrato.Ff.App.Logic.Documents
 {
 	/// <summary>
 	/// Base of the controllers of document pages: which document shows, the toolbar's document tools (new, delete,
-	/// related documents), the number field and navigator, the status and the customer chooser.
+	/// related documents, preview, print, PDF, e-mail and their copies), the number field and navigator, the status
+	/// and the customer chooser.
 	/// </summary>
 	public abstract class DocumentController : VoucherController
 	{
@@ -80,6 +86,8 @@ namespace Alrato.Ff.App.Logic.Documents
 			base.OnLoadCompanyProfile(companyProfile);
 			View.LoadCompanyProfileRelatedLists(companyProfile);
 			View.LoadCountryRelatedLists(companyProfile.Country);
+			SendProviderHelper.AddServiceProvider(Session, companyProfile);
+			View.UpdateSendProviders();
 			Document document = selectedObject as Document;
 			if (document == null || document.CompanyProfile != companyProfile)
 				selectedObject = FindDocument(null, 0, true);
@@ -108,6 +116,7 @@ namespace Alrato.Ff.App.Logic.Documents
 			View.CustomerChooser.SetCustomer(itemsDocument != null ? itemsDocument.Customer : null);
 			View.AddressChooser.SetAddress(itemsDocument != null ? itemsDocument.Address : null);
 			View.SecondAddressChooser.SetAddress(document != null && document.Type.Fields["DeliveryAddress"] != null ? (Address)document.GetProperty("DeliveryAddress") : null);
+			View.UpdateSendProvidersMenuActions(document);
 			navigator.OnPositionChanged();
 		}
 
@@ -142,10 +151,28 @@ namespace Alrato.Ff.App.Logic.Documents
 				case "DeleteObject":
 					DeleteObject();
 					break;
+
+				case "PrintPreview":
+				case "Print":
+				case "ExportToPdf":
+				case "SendPdfEmail":
+				case "FinalizeDocument":
+					Output(key, false);
+					break;
+
+				// The Copy menu's tools do what the Finalize menu's do, for a copy: "PrintCopy" as "Print".
+				case "PrintCopy":
+				case "ExportCopyToPdf":
+				case "SendPdfCopyEmail":
+					Output(key.Replace("Copy", ""), true);
+					break;
 			}
 
 			if (key.StartsWith("RelatedDocument_"))
 				OpenRelatedDocument(long.Parse(key.Substring("RelatedDocument_".Length)));
+			// The page shows the status a send through a provider has left.
+			if (key.StartsWith("SendProvider_"))
+				SelectedObject = SelectedObject;
 		}
 
 		/// <summary>
@@ -185,6 +212,60 @@ namespace Alrato.Ff.App.Logic.Documents
 			Voucher related = document.GetAllRelatedDocuments().FirstOrDefault(v => v.ID == id);
 			if (related != null)
 				ShellController.OpenVoucher(related);
+		}
+
+		#endregion
+
+		#region Output
+
+		/// <summary>
+		/// Shows, prints, exports or e-mails the selected document (a copy with <paramref name="copy"/>), or only finalizes
+		/// it. The original finalizes a draft: after the check for sending and the user's confirmation, and once the
+		/// output is done, the draft is set to sent and its PDF archived.
+		/// </summary>
+		private void Output(string key, bool copy)
+		{
+			SalesDocument document = SelectedObject as SalesDocument;
+			if (document == null)
+				return;
+			bool finalize = !copy && key != "PrintPreview" && document.Status == DocumentStatus.Draft;
+			if (finalize && (!ValidateForSending() || ShellController.BootStrapper.ShowDismissableDialog(DismissableMessageHelper.Keys.FinalizeDocument,
+				Dismissables.FinalizeDocument_Text, Dismissables.FinalizeDocument_Caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No))
+				return;
+			TextReport report = ReportHelper.CreateReport(document, copy);
+			string fileName;
+			switch (key)
+			{
+				case "PrintPreview":
+					report.ShowPreview(View);
+					return;
+
+				case "Print":
+					if (!report.Print(View))
+						return;
+					break;
+
+				case "ExportToPdf":
+					if (!View.ExportPdf(ReportHelper.FileName(document), out fileName))
+						return;
+					File.WriteAllBytes(fileName, report.ExportToPdf());
+					break;
+
+				case "SendPdfEmail":
+					Customer customer = document.Customer;
+					string to = Interaction.InputBox(Dialogs.EmailRecipient, Dialogs.ToolbarSendPdfEmail,
+						customer != null && customer.EmailAddresses.Count > 0 ? customer.EmailAddresses[0].Address : "", -1, -1);
+					if (string.IsNullOrEmpty(to))
+						return;
+					EmailTemplate template = document.CompanyProfile.EmailTemplates[0];
+					EmailHelper.Send(to, template.Subject, template.Body, ReportHelper.FileName(document) + ".pdf", report.ExportToPdf());
+					break;
+			}
+			if (finalize)
+			{
+				SetStatus(DocumentStatus.Sent);
+				PdfArchivingHelper.BackupPdfIfEnabled(document, report.ExportToPdf());
+			}
 		}
 
 		#endregion

@@ -35,11 +35,19 @@ namespace Alrato.Ff.App.Logic.Documents
 				View.ShowRows(null);
 				return;
 			}
+			View.ShowRows(GetRows(document));
+		}
+
+		/// <summary>
+		/// Per VAT code of the document: its label, the net amount and the VAT.
+		/// </summary>
+		public static List<string[]> GetRows(SalesDocument document)
+		{
 			string format = document.Currency != null ? document.Currency.FormatString : "#,##0.00";
-			View.ShowRows(document.VatSpecification
+			return document.VatSpecification
 				.OrderBy(a => a.VatCode.Rate)
 				.Select(a => new[] { a.VatCode.Label, a.Net.ToString(format), a.Vat.ToString(format) })
-				.ToList());
+				.ToList();
 		}
 
 		private void EventService_OnAfterChanges(BatchEventsArgs e)

@@ -36,6 +36,12 @@ namespace Alrato.Ff.App.Logic.Documents
 		void SetLocked(bool isLocked);
 		void LoadCountryRelatedLists(Country country);
 		void LoadCompanyProfileRelatedLists(CompanyProfile companyProfile);
+		/// <summary>Gives the Finalize menu a tool per send provider of the company (the pages give the Copy menu theirs).</summary>
+		void UpdateSendProviders();
+		/// <summary>Enables the send provider tools that apply to the document.</summary>
+		void UpdateSendProvidersMenuActions(Document document);
+		/// <summary>Asks where the PDF is saved; false when the user cancels.</summary>
+		bool ExportPdf(string suggestedFileName, out string fileName);
 	}
 
 	/// <summary>

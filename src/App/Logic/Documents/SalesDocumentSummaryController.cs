@@ -37,6 +37,14 @@ namespace Alrato.Ff.App.Logic.Documents
 				View.ShowLines(null);
 				return;
 			}
+			View.ShowLines(GetLines(document));
+		}
+
+		/// <summary>
+		/// The captions and amounts of the document's totals.
+		/// </summary>
+		public static List<KeyValuePair<string, string>> GetLines(SalesDocument document)
+		{
 			string format = document.Currency != null ? document.Currency.FormatString : "#,##0.00";
 			List<KeyValuePair<string, string>> lines = new List<KeyValuePair<string, string>>();
 			lines.Add(Line(Dialogs.SummaryNet, document.NetTotal, format));
@@ -50,7 +58,7 @@ namespace Alrato.Ff.App.Logic.Documents
 				lines.Add(Line(Dialogs.SummaryRutDeduction, -document.RutFradragAmount, format));
 			if (document.RotOrRutFradragAmount != 0)
 				lines.Add(Line(Dialogs.SummaryToPay, document.RoundedTotal - document.RotOrRutFradragAmount, format));
-			View.ShowLines(lines);
+			return lines;
 		}
 
 		/// <summary>

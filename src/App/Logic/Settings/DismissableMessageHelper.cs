@@ -12,7 +12,8 @@ namespace Alrato.Ff.App.Logic.Settings
 		public enum Keys
 		{
 			ROT_Fradrag_Readonly,
-			ROT_FradragPersonIDs_Readonly
+			ROT_FradragPersonIDs_Readonly,
+			FinalizeDocument
 		}
 
 		public static bool IsDismissed(Keys key)

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Logic.Documents;
+using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Localization;
 using Infragistics.Win.UltraWinToolbars;
 
@@ -58,6 +59,11 @@ namespace Alrato.Ff.App.UI.Documents
 		{
 			base.SetLocked(isLocked);
 			appendItemsTool.SharedProps.Enabled = !isLocked;
+			// A document that is no draft any more has the Copy menu, with the send providers too.
+			copyTool.SharedProps.Visible = isLocked && EditingObject != null;
+			foreach (SendProvider sendProvider in Controller.Context.CompanyProfile.SendProviders)
+				if (!copyTool.Tools.Exists("SendProvider_" + sendProvider.Key))
+					AddTool(copyTool.Tools, "SendProvider_" + sendProvider.Key, sendProvider.ActionName, null);
 		}
 	}
 }
