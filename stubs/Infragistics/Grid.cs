@@ -439,6 +439,7 @@ namespace Infragistics.Win.UltraWinGrid
         string FormatValue(UltraGridColumn column, object value)
         {
             if (value == null) return "";
+            if (column.ValueList != null && column.ValueList.ValueListItems.TryGetValue(value, out var display)) return display;
             if (column.Style == ColumnStyle.FormattedText) return FormattedText.ToPlainText(value.ToString());
             var format = string.IsNullOrEmpty(column.Format) ? MaskToFormat(column.MaskInput) : column.Format;
             if (value is DateTime d && string.IsNullOrEmpty(format)) return d.ToShortDateString();
@@ -454,7 +455,10 @@ namespace Infragistics.Win.UltraWinGrid
             var type = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
             bool nullable = !p.PropertyType.IsValueType || Nullable.GetUnderlyingType(p.PropertyType) != null;
             var culture = CultureInfo.CurrentCulture;
-            if (column.Style == ColumnStyle.FormattedText)
+            var item = column.ValueList == null ? null : (object)column.ValueList.ValueListItems.FirstOrDefault(i => i.Value == text).Key;
+            if (item != null)
+                value = item;
+            else if (column.Style == ColumnStyle.FormattedText)
                 value = old != null && text == FormattedText.ToPlainText(old.ToString()) ? old : FormattedText.FromPlainText(text);
             else if (text.Trim().Length == 0) value = nullable ? null : Activator.CreateInstance(type);
             else if (type == typeof(string)) value = text;

@@ -155,6 +155,9 @@ namespace Infragistics.Win.UltraWinGrid
         public DefaultableBoolean CellMultiLine { get { return cellMultiLine; } set { cellMultiLine = value; Changed(); } }
         /// <summary>A .NET format string for display.</summary>
         public string Format { get { return format; } set { format = value; Changed(); } }
+        /// <summary>Shows each cell value as the display text of its value-list item, and takes a typed text back.</summary>
+        public ValueList ValueList { get { return valueList; } set { valueList = value; Changed(); } }
+        ValueList valueList;
         /// <summary>Input mask (n = digit, {LOC} = culture separators); without a Format it also sets the display format.</summary>
         public string MaskInput { get { return maskInput; } set { maskInput = value; Changed(); } }
         public ColumnStyle Style { get { return style; } set { style = value; Changed(); } }
@@ -273,5 +276,14 @@ namespace Infragistics.Win.UltraWinGrid
         public object Value { get { return Row.Grid.GetCellValue(Row, Column); } }
         /// <summary>Makes this cell the active cell and its row the active row.</summary>
         public bool Activate() { return Row.Grid.ActivateCell(Row, Column); }
+    }
+}
+
+namespace Infragistics.Win
+{
+    /// <summary>Pairs of stored value and display text for a column.</summary>
+    public class ValueList
+    {
+        public System.Collections.Generic.Dictionary<object, string> ValueListItems { get; } = new System.Collections.Generic.Dictionary<object, string>();
     }
 }

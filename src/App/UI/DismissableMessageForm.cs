@@ -15,7 +15,7 @@ namespace Alrato.Ff.App.UI
 		{
 			Text = caption;
 			FormBorderStyle = FormBorderStyle.FixedDialog;
-			StartPosition = FormStartPosition.CenterParent;
+			StartPosition = FormStartPosition.CenterScreen;
 			MaximizeBox = MinimizeBox = false;
 			ClientSize = new Size(400, 130);
 			Controls.Add(new Label { Text = text, Location = new Point(12, 12), Size = new Size(376, 60) });

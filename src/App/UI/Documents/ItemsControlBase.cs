@@ -188,6 +188,12 @@ namespace Alrato.Ff.App.UI.Documents
 		public void LoadVatGroups(IEnumerable<VatGroup> vatGroups, VatZone vatZone, DateTime date)
 		{
 			VatGroups = vatGroups.ToList();
+			if (!Grid.DisplayLayout.Bands[0].Columns.Exists("VatGroupId"))
+				return;
+			Infragistics.Win.ValueList names = new Infragistics.Win.ValueList();
+			foreach (VatGroup vatGroup in VatGroups)
+				names.ValueListItems[vatGroup.ID] = vatGroup.Name;
+			Grid.DisplayLayout.Bands[0].Columns["VatGroupId"].ValueList = names;
 		}
 
 		public void SetLocked(bool locked)
