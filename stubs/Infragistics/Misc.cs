@@ -171,33 +171,47 @@ namespace Infragistics.Win.Misc
     /// <summary>Shows a control as a drop-down that closes when the user clicks outside it.</summary>
     public class UltraPopupControlContainer : Component
     {
-        ToolStripDropDown dropDown;
         public UltraPopupControlContainer() { }
         public UltraPopupControlContainer(IContainer container) { container?.Add(this); }
 
         public Control PopupControl { get; set; }
 
+        /// <summary>Shows the popup control in a borderless window at the screen point; it closes when another window is activated.</summary>
         public void Show(Control owner, Point screenLocation)
         {
             var control = PopupControl;
             if (control == null) return;
             var oldParent = control.Parent;
             bool oldVisible = control.Visible;
+            var popup = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, ShowInTaskbar = false, Location = screenLocation, ClientSize = control.Size };
+            control.Location = Point.Empty;
             control.Visible = true;
-            var size = control.AutoSize ? control.GetPreferredSize(Size.Empty) : control.Size;
-            if (size.Width <= 0 || size.Height <= 0) size = control.Size;
-            control.Size = size;
-            var host = new ToolStripControlHost(control) { AutoSize = false, Size = size, Margin = System.Windows.Forms.Padding.Empty, Padding = System.Windows.Forms.Padding.Empty };
-            dropDown = new ToolStripDropDown { Padding = System.Windows.Forms.Padding.Empty, AutoSize = true };
-            dropDown.Items.Add(host);
-            dropDown.Closed += (s, e) =>
+            popup.Controls.Add(control);
+            var outsideClick = new OutsideClickFilter(popup);
+            Application.AddMessageFilter(outsideClick);
+            popup.Deactivate += (s, e) => popup.Close();
+            popup.FormClosed += (s, e) =>
             {
-                var dd = (ToolStripDropDown)s;
-                dd.Items.Remove(host);
+                Application.RemoveMessageFilter(outsideClick);
                 if (oldParent != null && !oldParent.IsDisposed) { oldParent.Controls.Add(control); control.Visible = oldVisible; }
-                dd.BeginInvoke(new Action(dd.Dispose));
+                popup.BeginInvoke(new Action(popup.Dispose));
             };
-            dropDown.Show(screenLocation);
+            popup.Show(owner.FindForm());
+        }
+
+        /// <summary>Closes the popup on a mouse press in any other window (where no window manager deactivates it).</summary>
+        class OutsideClickFilter : IMessageFilter
+        {
+            readonly Form popup;
+            public OutsideClickFilter(Form popup) { this.popup = popup; }
+
+            public bool PreFilterMessage(ref Message m)
+            {
+                if (m.Msg != 0x201 && m.Msg != 0x204) return false;
+                var target = Control.FromHandle(m.HWnd);
+                if (target == null || target.FindForm() != popup) popup.BeginInvoke(new Action(popup.Close));
+                return false;
+            }
         }
     }
 }
