@@ -19,6 +19,7 @@ namespace Alrato.Ff.App.UI.General
 		private readonly Label label = new Label();
 		private readonly ComboBox customers = new ComboBox();
 		private int filling;
+		private Customer chosen;
 
 		public CustomerChooserControl()
 		{
@@ -33,6 +34,8 @@ namespace Alrato.Ff.App.UI.General
 			customers.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
 			customers.AutoCompleteSource = AutoCompleteSource.ListItems;
 			customers.SelectionChangeCommitted += customers_SelectionChangeCommitted;
+			// Mono's auto-complete takes the Enter that picks a listed name, so that pick comes as a change of selection.
+			customers.SelectedIndexChanged += delegate { if (customers.Focused) Choose(customers.SelectedItem as Customer); };
 			customers.KeyDown += customers_KeyDown;
 			Controls.Add(customers);
 			Controls.Add(label);
@@ -87,6 +90,7 @@ namespace Alrato.Ff.App.UI.General
 				filling++;
 				try
 				{
+					chosen = value;
 					customers.SelectedIndex = value != null ? customers.Items.IndexOf(value) : -1;
 					if (value == null)
 						customers.Text = "";
@@ -102,8 +106,16 @@ namespace Alrato.Ff.App.UI.General
 
 		private void customers_SelectionChangeCommitted(object sender, EventArgs e)
 		{
-			if (filling == 0)
-				Controller.OnCustomerChosen(customers.SelectedItem as Customer);
+			Choose(customers.SelectedItem as Customer);
+		}
+
+		/// <summary>Hands on the user's pick once, however many events report it.</summary>
+		private void Choose(Customer customer)
+		{
+			if (filling > 0 || customer == null || customer == chosen)
+				return;
+			chosen = customer;
+			Controller.OnCustomerChosen(customer);
 		}
 
 		private void customers_KeyDown(object sender, KeyEventArgs e)
@@ -114,10 +126,7 @@ namespace Alrato.Ff.App.UI.General
 			string name = customers.Text.Trim();
 			Customer existing = customers.Items.Cast<Customer>().FirstOrDefault(c => string.Equals(c.Name, name, StringComparison.CurrentCultureIgnoreCase));
 			if (existing != null)
-			{
-				SelectedCustomer = existing;
-				Controller.OnCustomerChosen(existing);
-			}
+				Choose(existing);
 			else
 				Controller.OnNewCustomer(name);
 		}
