@@ -1,28 +1,17 @@
-using System.Windows.Forms;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Logic.Documents;
-using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Localization;
-using Infragistics.Win.UltraWinToolbars;
 
 namespace Alrato.Ff.App.UI.Documents
 {
 	/// <summary>
 	/// The credit-note page.
 	/// </summary>
-	public class CreditNoteControl : DocumentControlBase, ICreditNoteView
+	public class CreditNoteControl : SalesDocumentControl, ICreditNoteView
 	{
-		private readonly CreditNoteItemsControl items = new CreditNoteItemsControl();
-		private ButtonTool appendItemsTool;
-
-		public CreditNoteControl()
+		public CreditNoteControl() : base(new CreditNoteItemsControl(), Strings.VoucherType_CreditNote)
 		{
-			items.Name = "items";
-			items.Dock = DockStyle.Fill;
-			mainPanel.Controls.Add(items);
-			SetDocumentNumberLabel(Strings.VoucherType_CreditNote);
 			ShowSecondAddress = false;
-			ShowDeliveryDate = true;
 		}
 
 		protected override ControlControllerBase CreateController()
@@ -35,35 +24,13 @@ namespace Alrato.Ff.App.UI.Documents
 			get { return (CreditNoteController)base.Controller; }
 		}
 
-		SalesDocumentController ISalesDocumentView.Controller
-		{
-			get { return Controller; }
-		}
-
-		public ItemsController Items
-		{
-			get { return items.Controller; }
-		}
-
 		/// <summary>
-		/// Adds taking items from another document and cancelling to the Proceed menu.
+		/// Adds cancelling to the Proceed menu.
 		/// </summary>
 		public override void FillToolbars()
 		{
 			base.FillToolbars();
-			appendItemsTool = AddTool(proceedWorkTool.Tools, "AppendItemsToDocument", Dialogs.ToolbarAppendItemsToDocument, null);
 			AddTool(proceedWorkTool.Tools, "CancelObject", Dialogs.ToolbarCancelObject, null);
-		}
-
-		public override void SetLocked(bool isLocked)
-		{
-			base.SetLocked(isLocked);
-			appendItemsTool.SharedProps.Enabled = !isLocked;
-			// A document that is no draft any more has the Copy menu, with the send providers too.
-			copyTool.SharedProps.Visible = isLocked && EditingObject != null;
-			foreach (SendProvider sendProvider in Controller.Context.CompanyProfile.SendProviders)
-				if (!copyTool.Tools.Exists("SendProvider_" + sendProvider.Key))
-					AddTool(copyTool.Tools, "SendProvider_" + sendProvider.Key, sendProvider.ActionName, null);
 		}
 	}
 }

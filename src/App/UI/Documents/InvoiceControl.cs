@@ -1,27 +1,16 @@
-using System.Windows.Forms;
 using Alrato.Ff.App.Logic;
 using Alrato.Ff.App.Logic.Documents;
-using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Localization;
-using Infragistics.Win.UltraWinToolbars;
 
 namespace Alrato.Ff.App.UI.Documents
 {
 	/// <summary>
 	/// The invoice page.
 	/// </summary>
-	public class InvoiceControl : DocumentControlBase, IInvoiceView
+	public class InvoiceControl : SalesDocumentControl, IInvoiceView
 	{
-		private readonly InvoiceItemsControl items = new InvoiceItemsControl();
-		private ButtonTool appendItemsTool;
-
-		public InvoiceControl()
+		public InvoiceControl() : base(new InvoiceItemsControl(), Strings.VoucherType_Invoice)
 		{
-			items.Name = "items";
-			items.Dock = DockStyle.Fill;
-			mainPanel.Controls.Add(items);
-			SetDocumentNumberLabel(Strings.VoucherType_Invoice);
-			ShowDeliveryDate = true;
 		}
 
 		protected override ControlControllerBase CreateController()
@@ -32,36 +21,6 @@ namespace Alrato.Ff.App.UI.Documents
 		public new InvoiceController Controller
 		{
 			get { return (InvoiceController)base.Controller; }
-		}
-
-		SalesDocumentController ISalesDocumentView.Controller
-		{
-			get { return Controller; }
-		}
-
-		public ItemsController Items
-		{
-			get { return items.Controller; }
-		}
-
-		/// <summary>
-		/// Adds taking items from another document to the Proceed menu.
-		/// </summary>
-		public override void FillToolbars()
-		{
-			base.FillToolbars();
-			appendItemsTool = AddTool(proceedWorkTool.Tools, "AppendItemsToDocument", Dialogs.ToolbarAppendItemsToDocument, null);
-		}
-
-		public override void SetLocked(bool isLocked)
-		{
-			base.SetLocked(isLocked);
-			appendItemsTool.SharedProps.Enabled = !isLocked;
-			// A document that is no draft any more has the Copy menu, with the send providers too.
-			copyTool.SharedProps.Visible = isLocked && EditingObject != null;
-			foreach (SendProvider sendProvider in Controller.Context.CompanyProfile.SendProviders)
-				if (!copyTool.Tools.Exists("SendProvider_" + sendProvider.Key))
-					AddTool(copyTool.Tools, "SendProvider_" + sendProvider.Key, sendProvider.ActionName, null);
 		}
 	}
 }
