@@ -414,6 +414,25 @@ namespace Enterprise.Tests
 		}
 
 		[Fact]
+		public void TheEmailTemplatesGroupListsTheTemplatesAndAnEditIsStored()
+		{
+			using (var db = new TestDatabase())
+			{
+				long id = 0;
+				OnPage<GeneralControl>(db, Dialogs.GeneralSettings, (page, cp) =>
+				{
+					page.ActivateEmailTemplatesView();
+					var group = Ui.Find<UltraExpandableGroupBox>(page, "groupEmailTemplates");
+					Assert.Equal(cp.EmailTemplates.Select(t => t.Name), Grid(group).Rows.Select(r => r.Cells["Name"].Value));
+					TypeInTemplateRow(group, true, "Subject", "Faktura {0}", "Body", "Hej!");
+					id = cp.EmailTemplates.Single().ID;
+				});
+				EmailTemplate stored = Stored<EmailTemplate>(db, id);
+				Assert.Equal(new[] { "Faktura {0}", "Hej!" }, new[] { stored.Subject, stored.Body });
+			}
+		}
+
+		[Fact]
 		public void TheReopenGroupShowsOnlyWithTheAdminOverrideReadEachTimeThePageShows()
 		{
 			bool saved = UserSettings.Default.OpenClosedEntriesAdminVisibilityOverride;

@@ -36,6 +36,20 @@ namespace Enterprise.Tests
 		}
 
 		[Fact]
+		public void ADatabaseOpenedWithASettingThatNamesNoCompanyOfItStartsWithItsOwnCompany()
+		{
+			RegistrationTests.RegisteredDatabase();
+			long profile = UserSettings.Default.DefaultCompanyProfile;
+			UserSettings.Default.DefaultCompanyProfile = profile + 100;
+			InShell(shell => Assert.Equal(profile, Context.Current.CompanyProfile.ID));
+			Assert.Equal(profile, UserSettings.Default.DefaultCompanyProfile);
+			var reopened = new Alrato.Ff.Core.SqliteDataConnection(UserSettings.Default.DatabasePath, null);
+			reopened.Open();
+			using (var session = reopened.Domain.CreateSession())
+				Assert.Single(session.GetService<OnlineService>().GetCompanyProfiles());
+		}
+
+		[Fact]
 		public void ALegalInformationEditIsStoredAndRaisesTheRotEvent()
 		{
 			RegistrationTests.RegisteredDatabase();

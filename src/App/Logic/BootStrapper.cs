@@ -90,12 +90,20 @@ namespace Alrato.Ff.App.Logic
 		}
 
 		/// <summary>
-		/// The company profile the user setting names, or null when it names none in this database.
+		/// The company profile the user setting names, else the one this database holds (then remembered in the
+		/// setting); null when the database holds none.
 		/// </summary>
 		private static CompanyProfile LoadCompanyProfile()
 		{
 			long id = UserSettings.Default.DefaultCompanyProfile;
-			return Context.Current.Session.GetService<OnlineService>().GetCompanyProfiles().FirstOrDefault(cp => cp.ID == id);
+			var profiles = Context.Current.Session.GetService<OnlineService>().GetCompanyProfiles().ToList();
+			CompanyProfile profile = profiles.FirstOrDefault(cp => cp.ID == id) ?? profiles.FirstOrDefault();
+			if (profile != null && profile.ID != id)
+			{
+				UserSettings.Default.DefaultCompanyProfile = profile.ID;
+				UserSettings.Default.Save();
+			}
+			return profile;
 		}
 
 		/// <summary>

@@ -25,7 +25,7 @@ namespace Alrato.Ff.App.Logic {
         }
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private static void ResetUserSettingsFile(global::System.Configuration.ConfigurationErrorsException cex) {
-            var filename = ((global::System.Configuration.ConfigurationErrorsException)cex.InnerException).Filename;
+            var filename = ((cex.InnerException as global::System.Configuration.ConfigurationErrorsException) ?? cex).Filename;
 
             if (global::System.Windows.Forms.MessageBox.Show(Alrato.Ff.Localization.Dialogs.CorruptUserConfig,
                                                              Alrato.Ff.Localization.Dialogs.CorruptUserConfigTitle,

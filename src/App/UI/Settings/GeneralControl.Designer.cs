@@ -71,6 +71,7 @@ namespace Alrato.Ff.App.UI.Settings
             this.panel2 = new System.Windows.Forms.Panel();
             this.groupEmailTemplates = new Infragistics.Win.Misc.UltraExpandableGroupBox();
             this.ultraExpandableGroupBoxPanel2 = new Infragistics.Win.Misc.UltraExpandableGroupBoxPanel();
+            this.emailTemplateControl1 = new Alrato.Ff.App.UI.Settings.EmailTemplateControl();
             this.panel3 = new System.Windows.Forms.Panel();
             this.groupEmailSettings = new Infragistics.Win.Misc.UltraExpandableGroupBox();
             this.ultraExpandableGroupBoxPanel3 = new Infragistics.Win.Misc.UltraExpandableGroupBoxPanel();
@@ -124,6 +125,7 @@ namespace Alrato.Ff.App.UI.Settings
             ((System.ComponentModel.ISupportInitialize)(this.unitListControl1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.groupEmailTemplates)).BeginInit();
             this.groupEmailTemplates.SuspendLayout();
+            this.ultraExpandableGroupBoxPanel2.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.groupEmailSettings)).BeginInit();
             this.groupEmailSettings.SuspendLayout();
             this.ultraExpandableGroupBoxPanel3.SuspendLayout();
@@ -240,11 +242,24 @@ namespace Alrato.Ff.App.UI.Settings
             // ultraExpandableGroupBoxPanel2
             // 
             this.bm.SetBindingExpression(this.ultraExpandableGroupBoxPanel2, null);
+            this.ultraExpandableGroupBoxPanel2.Controls.Add(this.emailTemplateControl1);
             this.ultraExpandableGroupBoxPanel2.Location = new System.Drawing.Point(-10000, -10000);
             this.ultraExpandableGroupBoxPanel2.Name = "ultraExpandableGroupBoxPanel2";
             this.ultraExpandableGroupBoxPanel2.Size = new System.Drawing.Size(747, 365);
             this.ultraExpandableGroupBoxPanel2.TabIndex = 0;
             this.ultraExpandableGroupBoxPanel2.Visible = false;
+            // 
+            // emailTemplateControl1
+            // 
+            this.emailTemplateControl1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(233)))), ((int)(((byte)(241)))), ((int)(((byte)(251)))));
+            this.bm.SetBindingExpression(this.emailTemplateControl1, null);
+            this.emailTemplateControl1.Cursor = System.Windows.Forms.Cursors.Default;
+            this.emailTemplateControl1.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.emailTemplateControl1.Location = new System.Drawing.Point(0, 0);
+            this.emailTemplateControl1.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
+            this.emailTemplateControl1.Name = "emailTemplateControl1";
+            this.emailTemplateControl1.Size = new System.Drawing.Size(747, 365);
+            this.emailTemplateControl1.TabIndex = 0;
             // 
             // panel3
             // 
@@ -835,6 +850,7 @@ namespace Alrato.Ff.App.UI.Settings
             ((System.ComponentModel.ISupportInitialize)(this.unitListControl1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.groupEmailTemplates)).EndInit();
             this.groupEmailTemplates.ResumeLayout(false);
+            this.ultraExpandableGroupBoxPanel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.groupEmailSettings)).EndInit();
             this.groupEmailSettings.ResumeLayout(false);
             this.ultraExpandableGroupBoxPanel3.ResumeLayout(false);
