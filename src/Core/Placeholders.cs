@@ -1,5 +1,5 @@
-// Namespaces that the first-commit files import while using nothing from them. A namespace of
-// another assembly exists only through a public type, so each holds one empty marker class.
+// Namespaces that the program's files import while using nothing from them. A namespace of
+// another assembly exists only through a public type, so each is kept by one empty marker class.
 
 namespace Alrato.Ff.Core.CalcEngine
 {
