@@ -177,6 +177,23 @@ namespace Enterprise.Tests
 		}
 
 		[Fact]
+		public void TheGridShowsTheLinesAfterADeleteAndAfterAppending()
+		{
+			using (Shell shell = new Shell())
+			{
+				CreditNote source = shell.NewNote(null, shell.Product("A", 10), 1, shell.Product("B", 20), 1);
+				CreditNote note = shell.NewNote(null, shell.Product("C", 30), 1, shell.Product("D", 40), 1);
+				Alrato.Ff.App.UI.DataGrid grid = Ui.FindOf<Alrato.Ff.App.UI.DataGrid>(shell.Page);
+				Func<object[]> rows = () => grid.Rows.Select(r => r.Cells["ProductCode"].Value).ToArray();
+				shell.Items.View.SelectedItem = note.Items.Single(i => i.ProductCode == "C");
+				shell.Items.OnToolClick("Delete");
+				Assert.Equal(new[] { "D" }, rows());
+				note.AppendItemsToDocument(source, false);
+				Assert.Equal(new[] { "D", "A", "B" }, rows());
+			}
+		}
+
+		[Fact]
 		public void ALineTypedIntoTheAddRowIsAddedToTheNote()
 		{
 			using (Shell shell = new Shell())

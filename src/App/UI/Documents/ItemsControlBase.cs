@@ -102,7 +102,13 @@ namespace Alrato.Ff.App.UI.Documents
 
 		protected override void OnLoad(EventArgs e)
 		{
-			Grid.AfterRowActivate += delegate { ItemsController.OnItemSelected(); };
+			Grid.AfterRowActivate += delegate { OnItemSelected(); };
+			// Reloaded or removed lines change the active row without activating one.
+			ItemsDataSource.ListChanged += delegate(object sender, ListChangedEventArgs args)
+			{
+				if (args.ListChangedType == ListChangedType.Reset || args.ListChangedType == ListChangedType.ItemDeleted)
+					OnItemSelected();
+			};
 			// A click into the grid focuses it before it activates the clicked row; the focus is reported once
 			// the row is active, so that the line tools see the selected line.
 			Grid.Enter += delegate { BeginInvoke(new MethodInvoker(delegate { ItemsController.OnGridHasFocusChanged(Grid.ContainsFocus); })); };
@@ -120,6 +126,13 @@ namespace Alrato.Ff.App.UI.Documents
 			if (disposing)
 				itemsComponents.Dispose();
 			base.Dispose(disposing);
+		}
+
+		/// <summary>Passes the active line on, and enables the line tools while one is selected.</summary>
+		private void OnItemSelected()
+		{
+			ItemsController.OnItemSelected();
+			ItemsController.UpdateToolbars();
 		}
 
 		private void utm_ToolClick(object sender, ToolClickEventArgs e)

@@ -1,6 +1,9 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using Alrato.Data;
+using Alrato.Data.Services;
+using DataObjects.NET;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinDataSource;
 
@@ -30,16 +33,20 @@ namespace Alrato.WinForms.Data
     /// (or its key); a property the row object lacks reads as empty and is not written. Cell edits are written to
     /// the object at once. A row the user adds gets its object from <see cref="CreateDataObject"/>; the column
     /// defaults and the entered values are written to it, and it is appended to <see cref="DataObjects"/>.
+    /// Committed changes of the band's objects are followed: a removed object's row is dropped, a created object
+    /// reloads the <see cref="SelectCommand"/>, and a property change redraws its row unless <see cref="IgnoreAutoEvents"/>.
     /// </summary>
     public class WinfraDataSource : UltraDataSource
     {
         private readonly ArrayList rows = new ArrayList();
         private string selectCommand;
+        private bool adding;
 
         public WinfraDataSource()
         {
             WinfraBand = new WinfraBand();
             Rows = rows;
+            EventService.AfterChanges += OnAfterChanges;
         }
 
         public WinfraBand WinfraBand { get; }
@@ -73,6 +80,44 @@ namespace Alrato.WinForms.Data
                 if (!string.IsNullOrEmpty(value) && WinfraUserControl.Session != null)
                     DataObjects = WinfraUserControl.Session.CreateQuery(value).Execute();
             }
+        }
+
+        /// <summary>The grid's add-row appends its own object, so the changes made while it is created reload nothing.</summary>
+        public override object AddNew()
+        {
+            adding = true;
+            try
+            {
+                return base.AddNew();
+            }
+            finally
+            {
+                adding = false;
+            }
+        }
+
+        private void OnAfterChanges(BatchEventsArgs e)
+        {
+            if (Grid != null && Grid.IsDisposed)
+            {
+                EventService.AfterChanges -= OnAfterChanges;
+                return;
+            }
+            bool created = false;
+            foreach (ChangeEventArgs change in e.Events)
+            {
+                if (WinfraBand.ObjectType == null || !WinfraBand.ObjectType.IsAssignableFrom(change.DataObjectType.SourceType))
+                    continue;
+                int index = rows.IndexOf(change.DataObject);
+                if (change.Kind == ChangeKind.Removed && index >= 0)
+                    RemoveAt(index);
+                else if (change.Kind == ChangeKind.Created)
+                    created = true;
+                else if (change.IsAutoEvent && !IgnoreAutoEvents && index >= 0)
+                    ResetItem(index);
+            }
+            if (created && !adding)
+                SelectCommand = selectCommand;
         }
 
         protected virtual void OnCreateDataObject(CreateDataObjectArgs e)
