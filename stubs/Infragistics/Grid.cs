@@ -16,10 +16,11 @@ namespace Infragistics.Win.UltraWinGrid
 {
     /// <summary>
     /// A grid showing the rows of its DataSource (an IList, IBindingList or IListSource; item properties come from
-    /// ITypedList or the items' own properties). Columns are the band-0 columns of DisplayLayout, matched to item
-    /// properties by Key. With AllowAddNew TemplateOnBottom or FixedAddRowOnTop it shows an add-row; its values
-    /// are collected and, when the user leaves the row, presses Enter in it or leaves the grid, a new item is made
-    /// with IBindingList.AddNew() and the values are written to it.
+    /// ITypedList or the items' own properties). Columns are the band-0 columns of DisplayLayout in Header.VisiblePosition
+    /// order (which Tab follows), matched to item properties by Key; a column's width is set again only when the layout's
+    /// width changed, so that other changes keep the filled widths. With AllowAddNew TemplateOnBottom or
+    /// FixedAddRowOnTop it shows an add-row; its values are collected and, when the user leaves the row, presses Enter
+    /// in it or leaves the grid, a new item is made with IBindingList.AddNew() and the values are written to it.
     /// </summary>
     public class UltraGrid : UserControl, ISupportInitialize
     {
@@ -165,7 +166,7 @@ namespace Infragistics.Win.UltraWinGrid
             var dc = view.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == column);
             if (dc == null) return;
             suppress++;
-            try { ApplyColumn(column, dc); ApplyDisplayOrder(); }
+            try { ApplyColumn(column, dc); }
             finally { suppress--; }
             view.Invalidate();
         }
@@ -178,7 +179,7 @@ namespace Infragistics.Win.UltraWinGrid
                 view.RowCount = 0;
                 view.Columns.Clear();
                 var band = DisplayLayout.Bands[0];
-                foreach (var column in band.Columns)
+                foreach (var column in band.Columns.OrderBy(c => c.Header.VisiblePosition))
                 {
                     var type = Property(column)?.PropertyType;
                     type = type == null ? null : Nullable.GetUnderlyingType(type) ?? type;
@@ -190,7 +191,6 @@ namespace Infragistics.Win.UltraWinGrid
                     view.Columns.Add(dc);
                     ApplyColumn(column, dc);
                 }
-                ApplyDisplayOrder();
                 var o = DisplayLayout.Override;
                 view.RowHeadersVisible = o.RowSelectors != DefaultableBoolean.False;
                 view.ColumnHeadersVisible = band.ColHeadersVisible;
@@ -209,8 +209,7 @@ namespace Infragistics.Win.UltraWinGrid
             var p = Property(column);
             dc.HeaderText = column.Header.Caption;
             dc.Visible = !column.Hidden;
-            dc.Width = Math.Max(dc.MinimumWidth, column.Width);
-            dc.FillWeight = Math.Max(1, column.Width);
+            if (dc.FillWeight != Math.Max(1, column.Width)) { dc.Width = Math.Max(dc.MinimumWidth, column.Width); dc.FillWeight = Math.Max(1, column.Width); }
             dc.ReadOnly = dc is DataGridViewCheckBoxColumn || !IsEditable(column);
             var style = new DataGridViewCellStyle();
             if (column.CellMultiLine == DefaultableBoolean.True) style.WrapMode = DataGridViewTriState.True;
@@ -220,16 +219,6 @@ namespace Infragistics.Win.UltraWinGrid
             var header = new DataGridViewCellStyle();
             column.Header.Appearance?.ApplyTo(header);
             dc.HeaderCell.Style = header;
-        }
-
-        void ApplyDisplayOrder()
-        {
-            var ordered = DisplayLayout.Bands[0].Columns.OrderBy(c => c.Header.VisiblePosition).ToList();
-            for (int i = 0; i < ordered.Count; i++)
-            {
-                var dc = view.Columns[ordered[i].Key];
-                if (dc != null) dc.DisplayIndex = i;
-            }
         }
 
         /// <summary>Re-reads all rows; the template is cleared and no row is active.</summary>
@@ -446,7 +435,10 @@ namespace Infragistics.Win.UltraWinGrid
             return value is IFormattable f && !string.IsNullOrEmpty(format) ? f.ToString(format, CultureInfo.CurrentCulture) : value.ToString();
         }
 
-        /// <summary>Reads an edited text as a value of the column's property type; false when it is not one.</summary>
+        /// <summary>
+        /// Reads an edited text as a value of the column's property type; false when it is not one, or a number that does
+        /// not fit the column's MaskInput. With a mask that has no ',' both '.' and ',' are the decimal separator.
+        /// </summary>
         bool TryParse(UltraGridColumn column, object old, string text, out object value)
         {
             value = null;
@@ -465,11 +457,13 @@ namespace Infragistics.Win.UltraWinGrid
             else if (IsNumeric(type))
             {
                 var nf = culture.NumberFormat;
+                var mask = (column.MaskInput ?? "").Replace("{LOC}", "");
+                bool grouped = mask.IndexOf('n') < 0 || mask.IndexOf(',') >= 0;
                 var sb = new StringBuilder();
                 foreach (char c in text)
                     if (char.IsDigit(c) || nf.NegativeSign.IndexOf(c) >= 0 || nf.NumberDecimalSeparator.IndexOf(c) >= 0) sb.Append(c);
-                    else if ((c == '.' || c == ',') && nf.NumberGroupSeparator.IndexOf(c) < 0) sb.Append(nf.NumberDecimalSeparator);
-                if (!decimal.TryParse(sb.ToString(), NumberStyles.Number, culture, out var number)) return false;
+                    else if ((c == '.' || c == ',') && (nf.NumberGroupSeparator.IndexOf(c) < 0 || !grouped)) sb.Append(nf.NumberDecimalSeparator);
+                if (!decimal.TryParse(sb.ToString(), NumberStyles.Number, culture, out var number) || !FitsMask(mask, number)) return false;
                 if (column.MinValue != null) number = Math.Max(number, Convert.ToDecimal(column.MinValue));
                 if (column.MaxValue != null) number = Math.Min(number, Convert.ToDecimal(column.MaxValue));
                 value = Convert.ChangeType(number, type, culture);
@@ -485,6 +479,15 @@ namespace Infragistics.Win.UltraWinGrid
                 catch (Exception ex) when (ex is FormatException || ex is NotSupportedException || ex.InnerException is FormatException) { return false; }
             }
             return true;
+        }
+
+        /// <summary>Whether a number fits an input mask (less its {LOC}): its whole digits, its decimals, a sign only with '-' ("nn.nn %": 0 to 99.99).</summary>
+        static bool FitsMask(string mask, decimal number)
+        {
+            if (mask.IndexOf('n') < 0) return true;
+            int dot = mask.IndexOf('.');
+            int whole = (dot < 0 ? mask : mask.Substring(0, dot)).Count(c => c == 'n'), decimals = dot < 0 ? 0 : mask.Substring(dot).Count(c => c == 'n');
+            return (number >= 0 || mask.IndexOf('-') >= 0) && Math.Abs(number) < (decimal)Math.Pow(10, whole) && decimal.Round(number, decimals) == number;
         }
 
         static bool IsNumeric(Type t)

@@ -132,7 +132,7 @@ namespace Infragistics.Win.UltraWinGrid
         string caption; int visiblePosition; Appearance appearance;
         internal UltraGridColumnHeader(UltraGridColumn column) { this.column = column; }
         public string Caption { get { return caption ?? column.Key; } set { caption = value; column.Changed(); } }
-        public int VisiblePosition { get { return visiblePosition; } set { visiblePosition = value; column.Changed(); } }
+        public int VisiblePosition { get { return visiblePosition; } set { visiblePosition = value; column.Band?.Changed(); } }
         public Appearance Appearance { get { return appearance; } set { appearance = value; column.Changed(); } }
     }
 
@@ -158,7 +158,7 @@ namespace Infragistics.Win.UltraWinGrid
         /// <summary>Shows each cell value as the display text of its value-list item, and takes a typed text back.</summary>
         public ValueList ValueList { get { return valueList; } set { valueList = value; Changed(); } }
         ValueList valueList;
-        /// <summary>Input mask (n = digit, {LOC} = culture separators); without a Format it also sets the display format.</summary>
+        /// <summary>Input mask (n = digit, {LOC} = culture separators); an edited number that does not fit it is refused; without a Format it also sets the display format.</summary>
         public string MaskInput { get { return maskInput; } set { maskInput = value; Changed(); } }
         public ColumnStyle Style { get { return style; } set { style = value; Changed(); } }
         public Infragistics.Win.AutoCompleteMode AutoCompleteMode { get; set; }

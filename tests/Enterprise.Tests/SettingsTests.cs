@@ -141,6 +141,27 @@ namespace Enterprise.Tests
 		}
 
 		[Fact]
+		public void ARotRateTakesOnlyWhatItsMaskAllows()
+		{
+			using (var db = new TestDatabase())
+			{
+				OnPage<ROTPercentagesControl>(db, Dialogs.ROTPercentages, (page, cp) =>
+				{
+					TypeInTemplateRow(page, false, "Label", "Grön", "RatePercent", "12,5");
+					DataGridView view = Ui.FindOf<DataGridView>(Grid(page));
+					foreach (string text in new[] { "150", "abc" })
+					{
+						view.CurrentCell = view["RatePercent", 1];
+						view.BeginEdit(true);
+						view.EditingControl.Text = text;
+						view.EndEdit();
+						Assert.Equal(0.125m, cp.ROTPercentages.Single(p => p.IsCustom).Rate);
+					}
+				});
+			}
+		}
+
+		[Fact]
 		public void AVatCodeIsCreatedAndDeletedAndOneInUseIsRefused()
 		{
 			using (var db = new TestDatabase())
