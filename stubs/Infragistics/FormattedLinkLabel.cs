@@ -66,6 +66,9 @@ namespace Infragistics.Win.FormattedLinkLabel
         /// <summary>Returns the text unchanged; Value understands it.</summary>
         public static object ParseFormattedTextRuntime(string text) { return text; }
 
+        /// <summary>Always top-left: Mono's LinkLabel misplaces its text for any other alignment, cutting it off.</summary>
+        public override ContentAlignment TextAlign { get { return ContentAlignment.TopLeft; } set { } }
+
         /// <summary>Setting Text is the same as setting Value.</summary>
         public override string Text { get { return base.Text; } set { Value = value; } }
 
@@ -107,11 +110,8 @@ namespace Infragistics.Win.FormattedLinkLabel
 
         public string StyleSetName { get; set; }
 
-        public new Size Padding
-        {
-            get { return new Size(base.Padding.Left, base.Padding.Top); }
-            set { base.Padding = new System.Windows.Forms.Padding(value.Width, value.Height, value.Width, value.Height); }
-        }
+        /// <summary>Stored only: Mono's LinkLabel clips its text at the padding twice over, cutting its start off.</summary>
+        public new Size Padding { get; set; }
 
         public override Size GetPreferredSize(Size proposedSize)
         {

@@ -84,6 +84,13 @@ namespace Infragistics.Win.Misc
         [Browsable(false)]
         public new string Text { get { return base.Text; } set { base.Text = value; Invalidate(); } }
 
+        /// <summary>Scales ExpandedSize with the control, as the form's auto-scaling scales its bounds.</summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            expandedSize = new Size((int)Math.Round(expandedSize.Width * factor.Width), (int)Math.Round(expandedSize.Height * factor.Height));
+            base.ScaleControl(factor, specified);
+        }
+
         public void BeginInit() { initializing = true; }
         public void EndInit() { initializing = false; ApplyState(); }
 
@@ -164,8 +171,9 @@ namespace Infragistics.Win.Misc
         }
         public Panel ClientArea { get; }
         public string StyleSetName { get; set; }
-        /// <summary>Stored only: the panel keeps the size it is given.</summary>
-        public new bool AutoSize { get; set; }
+
+        /// <summary>What the ClientArea's children need, so that AutoSize grows the panel to them.</summary>
+        public override Size GetPreferredSize(Size proposedSize) { return ClientArea.GetPreferredSize(proposedSize); }
     }
 
     /// <summary>Shows a control as a drop-down that closes when the user clicks outside it.</summary>
@@ -176,17 +184,19 @@ namespace Infragistics.Win.Misc
 
         public Control PopupControl { get; set; }
 
-        /// <summary>Shows the popup control in a borderless window at the screen point; it closes when another window is activated.</summary>
+        /// <summary>Shows the popup control in a borderless window at the screen point, the window sized to the control as laid out there
+        /// (an AutoSize control grows); it closes when another window is activated.</summary>
         public void Show(Control owner, Point screenLocation)
         {
             var control = PopupControl;
             if (control == null) return;
             var oldParent = control.Parent;
             bool oldVisible = control.Visible;
-            var popup = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, ShowInTaskbar = false, Location = screenLocation, ClientSize = control.Size };
+            var popup = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, ShowInTaskbar = false, Location = screenLocation };
             control.Location = Point.Empty;
             control.Visible = true;
             popup.Controls.Add(control);
+            popup.ClientSize = control.Size;
             var outsideClick = new OutsideClickFilter(popup);
             Application.AddMessageFilter(outsideClick);
             popup.Deactivate += (s, e) => popup.Close();

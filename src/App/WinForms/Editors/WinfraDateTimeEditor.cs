@@ -1,12 +1,15 @@
 using System;
 using System.ComponentModel;
+using System.Drawing;
 using System.Globalization;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace Alrato.WinForms.Editors
 {
     /// <summary>
-    /// A date editor whose <see cref="Value"/> is a DateTime or null (shown empty; Delete clears it). A
+    /// A date editor whose <see cref="Value"/> is a DateTime or null (shown empty; Delete clears it); a date typed in
+    /// the shown format, its separators left out or not, is taken. A
     /// <see cref="ReadOnly"/> editor keeps the focus but undoes the user's changes; with <see cref="DataReadOnly"/>
     /// the binding shows the bound value but does not write it back.
     /// </summary>
@@ -14,7 +17,7 @@ namespace Alrato.WinForms.Editors
     {
         private bool isNull, showingNull;
         private DateTimePickerFormat shownFormat = DateTimePickerFormat.Short;
-        private string shownCustomFormat, maskInput = "";
+        private string shownCustomFormat, maskInput = "", typedDigits = "";
         private System.DateTime last;
         private int programmatic;
 
@@ -22,6 +25,13 @@ namespace Alrato.WinForms.Editors
         {
             Format = DateTimePickerFormat.Short;
             last = base.Value;
+            // Mono's drop-down calendar makes its day cells Font.Height high and draws no day whose line is higher, so it
+            // opens as a bare title: it takes the largest font up to the editor's whose line fits.
+            DropDown += delegate
+            {
+                for (float size = Font.SizeInPoints; TextRenderer.MeasureText("0", CalendarFont).Height > CalendarFont.Height; size -= 0.25f)
+                    CalendarFont = new Font(Font.FontFamily, size);
+            };
         }
 
         public new object Value
@@ -123,6 +133,38 @@ namespace Alrato.WinForms.Editors
             }
         }
 
+        /// <summary>
+        /// Takes the digits typed since the editor was entered or clicked once they make a date in the shown format:
+        /// Mono's DateTimePicker only edits the selected field, and none while the editor shows empty.
+        /// </summary>
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            if (char.IsDigit(e.KeyChar))
+                typedDigits += e.KeyChar;
+            string pattern = shownFormat == DateTimePickerFormat.Custom ? shownCustomFormat : CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern;
+            System.DateTime date;
+            if (!ReadOnly && System.DateTime.TryParseExact(typedDigits, Regex.Replace(pattern, "[^A-Za-z]", ""), CultureInfo.CurrentCulture, DateTimeStyles.None, out date))
+            {
+                typedDigits = "";
+                Value = date;
+                if (UserValueChanged != null)
+                    UserValueChanged(this, EventArgs.Empty);
+            }
+        }
+
+        protected override void OnEnter(EventArgs e)
+        {
+            typedDigits = "";
+            base.OnEnter(e);
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            typedDigits = "";
+            base.OnMouseDown(e);
+        }
+
         private void SetShownFormat(DateTimePickerFormat format, string customFormat)
         {
             shownFormat = format;
@@ -134,7 +176,7 @@ namespace Alrato.WinForms.Editors
             }
         }
 
-        /// <summary>An empty value shows as a blank custom format.</summary>
+        /// <summary>An empty value shows as a blank custom format; Mono repaints a changed custom format only when told.</summary>
         private void ShowNull(bool show)
         {
             if (show == showingNull)
@@ -152,6 +194,7 @@ namespace Alrato.WinForms.Editors
                 Format = shownFormat;
                 CustomFormat = shownCustomFormat;
             }
+            Invalidate();
         }
 
         #region IBindableEditor
