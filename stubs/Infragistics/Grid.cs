@@ -240,13 +240,15 @@ namespace Infragistics.Win.UltraWinGrid
             view.Invalidate();
         }
 
-        /// <summary>Follows a change in the number of items, keeping the active row.</summary>
+        /// <summary>Follows a change in the number of items, keeping the active row; a pending cell edit is dropped, as its row may have moved.</summary>
         void SyncRowCount()
         {
             if (view.Columns.Count == 0) return;
+            bool focused = view.ContainsFocus;
             suppress++;
             try
             {
+                view.CancelEdit();
                 int column = view.CurrentCell?.ColumnIndex ?? -1;
                 if (activeRow != null && !activeRow.IsTemplateAddRow && activeRow.Index >= DataRowCount) activeRow = null;
                 view.CurrentCell = null;
@@ -254,6 +256,7 @@ namespace Infragistics.Win.UltraWinGrid
                 view.CurrentCell = activeRow != null && column >= 0 ? view[column, RowToView(activeRow)] : null;
             }
             finally { suppress--; }
+            if (focused && !view.ContainsFocus) view.Focus();
             view.Invalidate();
         }
 
@@ -267,7 +270,16 @@ namespace Infragistics.Win.UltraWinGrid
             if (view.UserInput > 0)
             {
                 var cell = view.CurrentCell;
-                SetActiveRow(cell == null ? null : ViewToRow(cell.RowIndex));
+                int column = cell?.ColumnIndex ?? -1, row = cell?.RowIndex ?? -1;
+                SetActiveRow(cell == null ? null : ViewToRow(row));
+                // The row is activated before the cell: where its handler activated another cell of the row, the clicked one takes over again.
+                var now = view.CurrentCell;
+                if (now != null && now.RowIndex == row && now.ColumnIndex != column)
+                {
+                    suppress++;
+                    try { view.CurrentCell = view[column, row]; }
+                    finally { suppress--; }
+                }
             }
             else if (IsHandleCreated) BeginInvoke(new Action(ShowActiveRow));
         }
@@ -353,6 +365,7 @@ namespace Infragistics.Win.UltraWinGrid
             var old = GetCellValue(row, column);
             if ((e.Value as string ?? "") == FormatValue(column, old)) return;
             if (TryParse(column, old, e.Value as string ?? "", out var value)) Update(e.RowIndex, row, column, old, value);
+            else if (IsHandleCreated) BeginInvoke(new Action(() => { if (e.RowIndex < view.RowCount) view.InvalidateRow(e.RowIndex); }));
         }
 
         /// <summary>Check boxes are toggled here (click or space), not by the DataGridView.</summary>
@@ -400,6 +413,9 @@ namespace Infragistics.Win.UltraWinGrid
                 (list as ICancelAddNew)?.EndNew(list.IndexOf(item));
             }
             SyncRowCount();
+            // The add-row's last cell was current: the grid keeps its first column in view after the commit.
+            var first = FirstVisibleColumn();
+            if (first != null && view.FirstDisplayedScrollingColumnIndex != first.Index) view.FirstDisplayedScrollingColumnIndex = first.Index;
         }
 
         bool CommitTemplateFromKeyboard()
@@ -437,7 +453,8 @@ namespace Infragistics.Win.UltraWinGrid
 
         /// <summary>
         /// Reads an edited text as a value of the column's property type; false when it is not one, or a number that does
-        /// not fit the column's MaskInput. With a mask that has no ',' both '.' and ',' are the decimal separator.
+        /// not fit the column's MaskInput or lies outside MinValue..MaxValue, or, in a DropDownValidate column, a text
+        /// that its ValueList does not hold. With a mask that has no ',' both '.' and ',' are the decimal separator.
         /// </summary>
         bool TryParse(UltraGridColumn column, object old, string text, out object value)
         {
@@ -450,6 +467,8 @@ namespace Infragistics.Win.UltraWinGrid
             var item = column.ValueList == null ? null : (object)column.ValueList.ValueListItems.FirstOrDefault(i => i.Value == text).Key;
             if (item != null)
                 value = item;
+            else if (column.ValueList != null && column.Style == ColumnStyle.DropDownValidate)
+                return false;
             else if (column.Style == ColumnStyle.FormattedText)
                 value = old != null && text == FormattedText.ToPlainText(old.ToString()) ? old : FormattedText.FromPlainText(text);
             else if (text.Trim().Length == 0) value = nullable ? null : Activator.CreateInstance(type);
@@ -463,9 +482,8 @@ namespace Infragistics.Win.UltraWinGrid
                 foreach (char c in text)
                     if (char.IsDigit(c) || nf.NegativeSign.IndexOf(c) >= 0 || nf.NumberDecimalSeparator.IndexOf(c) >= 0) sb.Append(c);
                     else if ((c == '.' || c == ',') && (nf.NumberGroupSeparator.IndexOf(c) < 0 || !grouped)) sb.Append(nf.NumberDecimalSeparator);
-                if (!decimal.TryParse(sb.ToString(), NumberStyles.Number, culture, out var number) || !FitsMask(mask, number)) return false;
-                if (column.MinValue != null) number = Math.Max(number, Convert.ToDecimal(column.MinValue));
-                if (column.MaxValue != null) number = Math.Min(number, Convert.ToDecimal(column.MaxValue));
+                if (!decimal.TryParse(sb.ToString(), NumberStyles.Number, culture, out var number) || !FitsMask(mask, number)
+                    || column.MinValue != null && number < Convert.ToDecimal(column.MinValue) || column.MaxValue != null && number > Convert.ToDecimal(column.MaxValue)) return false;
                 value = Convert.ChangeType(number, type, culture);
             }
             else if (type == typeof(DateTime))

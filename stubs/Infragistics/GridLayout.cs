@@ -167,7 +167,7 @@ namespace Infragistics.Win.UltraWinGrid
         public MaskMode MaskDataMode { get; set; }
         public MaskMode MaskDisplayMode { get; set; }
         public char PromptChar { get; set; } = '_';
-        /// <summary>Edited values are clamped to MinValue/MaxValue.</summary>
+        /// <summary>An edited number outside MinValue..MaxValue is refused.</summary>
         public object MinValue { get; set; }
         public object MaxValue { get; set; }
         public SortIndicator SortIndicator { get; set; }

@@ -194,6 +194,46 @@ namespace Enterprise.Tests
 		}
 
 		[Fact]
+		public void DeletingALineWhileItsCellIsEditedLeavesTheNextLineAlone()
+		{
+			using (Shell shell = new Shell())
+			{
+				CreditNote note = shell.NewNote(null, shell.Product("B", 10), 5, shell.Product("C", 100), 7);
+				DataGridView view = Ui.FindOf<DataGridView>(Ui.FindOf<Alrato.Ff.App.UI.DataGrid>(shell.Page));
+				shell.Items.View.SelectedItem = note.Items.Single(i => i.ProductCode == "B");
+				view.CurrentCell = view["Quantity", view.CurrentCell.RowIndex];
+				view.BeginEdit(true);
+				view.EditingControl.Text = "1";
+				shell.Items.OnToolClick("Delete");
+				Application.DoEvents();
+				Assert.Equal(new[] { 7m }, note.Items.Select(i => i.Quantity));
+			}
+		}
+
+		[Fact]
+		public void ADiscountOutOfRangeAndATypedVatGroupIdAreRefused()
+		{
+			using (Shell shell = new Shell())
+			{
+				CreditNote note = shell.NewNote(null, shell.Product("A", 100), 1);
+				SalesItem line = (SalesItem)note.Items.Single();
+				VatGroup vat = line.VatGroup;
+				DataGridView view = Ui.FindOf<DataGridView>(Ui.FindOf<Alrato.Ff.App.UI.DataGrid>(shell.Page));
+				string otherId = shell.Company.Country.VatGroups.First(g => g != vat).ID.ToString();
+				foreach (string[] cell in new[] { new[] { "DiscountPercent", "150" }, new[] { "VatGroupId", otherId } })
+				{
+					view.CurrentCell = view[cell[0], 1];
+					view.BeginEdit(true);
+					view.EditingControl.Text = cell[1];
+					view.EndEdit();
+				}
+				Assert.Equal(0m, line.DiscountPercent);
+				Assert.Same(vat, line.VatGroup);
+				Assert.Equal(100m, note.NetTotal);
+			}
+		}
+
+		[Fact]
 		public void ALineTypedIntoTheAddRowIsAddedToTheNote()
 		{
 			using (Shell shell = new Shell())
