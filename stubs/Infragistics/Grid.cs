@@ -183,7 +183,7 @@ namespace Infragistics.Win.UltraWinGrid
                 {
                     var type = Property(column)?.PropertyType;
                     type = type == null ? null : Nullable.GetUnderlyingType(type) ?? type;
-                    DataGridViewColumn dc = type == typeof(bool) ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                    DataGridViewColumn dc = type == typeof(bool) ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn { CellTemplate = new GridCell() };
                     dc.Name = column.Key;
                     dc.Tag = column;
                     dc.ValueType = type == typeof(bool) ? type : typeof(string);
@@ -212,7 +212,7 @@ namespace Infragistics.Win.UltraWinGrid
             if (dc.FillWeight != Math.Max(1, column.Width)) { dc.Width = Math.Max(dc.MinimumWidth, column.Width); dc.FillWeight = Math.Max(1, column.Width); }
             dc.ReadOnly = dc is DataGridViewCheckBoxColumn || !IsEditable(column);
             var style = new DataGridViewCellStyle();
-            if (column.CellMultiLine == DefaultableBoolean.True) style.WrapMode = DataGridViewTriState.True;
+            if (column.CellMultiLine == DefaultableBoolean.True) { style.WrapMode = DataGridViewTriState.True; style.Alignment = DataGridViewContentAlignment.TopLeft; }
             column.CellAppearance?.ApplyTo(style);
             if (column.CellActivation == Activation.Disabled) style.ForeColor = SystemColors.GrayText;
             dc.DefaultCellStyle = style;
@@ -234,10 +234,25 @@ namespace Infragistics.Win.UltraWinGrid
                 view.CancelEdit();
                 view.CurrentCell = null;
                 if (view.Columns.Count > 0) view.RowCount = ViewRowCount;
+                FitRowHeights(0, view.RowCount);
                 view.CurrentCell = null;
             }
             finally { suppress--; }
             view.Invalidate();
+        }
+
+        /// <summary>Makes the rows from first to last (exclusive) as high as the lines of their CellMultiLine cells' texts need.</summary>
+        void FitRowHeights(int first, int last)
+        {
+            var columns = view.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible && ((UltraGridColumn)c.Tag).CellMultiLine == DefaultableBoolean.True).ToList();
+            if (columns.Count == 0) return;
+            int line = TextRenderer.MeasureText("X", view.DefaultCellStyle.Font ?? view.Font).Height;
+            for (int r = first; r < last; r++)
+            {
+                var row = ViewToRow(r);
+                int lines = columns.Max(c => FormatValue((UltraGridColumn)c.Tag, GetCellValue(row, (UltraGridColumn)c.Tag)).Split('\n').Length);
+                view.Rows[r].Height = view.RowTemplate.Height + (lines - 1) * line;
+            }
         }
 
         /// <summary>Follows a change in the number of items, keeping the active row; a pending cell edit is dropped, as its row may have moved.</summary>
@@ -253,6 +268,7 @@ namespace Infragistics.Win.UltraWinGrid
                 if (activeRow != null && !activeRow.IsTemplateAddRow && activeRow.Index >= DataRowCount) activeRow = null;
                 view.CurrentCell = null;
                 view.RowCount = ViewRowCount;
+                FitRowHeights(0, view.RowCount);
                 view.CurrentCell = activeRow != null && column >= 0 ? view[column, RowToView(activeRow)] : null;
             }
             finally { suppress--; }
@@ -389,7 +405,7 @@ namespace Infragistics.Win.UltraWinGrid
                 if (row.IsTemplateAddRow) { template[column.Key] = value; templateDirty = true; }
                 else Property(column)?.SetValue(list[row.Index], value);
             }
-            if (viewRow < view.RowCount) view.InvalidateRow(viewRow);
+            if (viewRow < view.RowCount) { FitRowHeights(viewRow, viewRow + 1); view.InvalidateRow(viewRow); }
         }
 
         /// <summary>Makes a new item from the template add-row's values.</summary>
@@ -559,12 +575,113 @@ namespace Infragistics.Win.UltraWinGrid
             protected override bool ProcessDataGridViewKey(KeyEventArgs e)
             {
                 UserInput++;
-                try { return e.KeyData == Keys.Enter && owner.CommitTemplateFromKeyboard() || base.ProcessDataGridViewKey(e); }
+                try { return e.KeyData == Keys.Enter && owner.CommitTemplateFromKeyboard() || OpenList(e.KeyData) || base.ProcessDataGridViewKey(e); }
                 finally { UserInput--; }
+            }
+            /// <summary>Alt+Down or F4 on a drop-down cell starts its edit with the list open.</summary>
+            bool OpenList(Keys keys)
+            {
+                if (keys != (Keys.Alt | Keys.Down) && keys != Keys.F4 || !(CurrentCell is GridCell cell) || !cell.HasList || !BeginEdit(true)) return false;
+                if (EditingControl is ComboBox combo) combo.DroppedDown = true;
+                return true;
+            }
+            /// <summary>Shift+Enter in a multi-line cell's editor types a line break; Enter alone still ends the edit.</summary>
+            protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+            {
+                if (keyData != (Keys.Shift | Keys.Enter) || !(EditingControl is TextBox box) || !box.Multiline) return base.ProcessCmdKey(ref msg, keyData);
+                box.SelectedText = Environment.NewLine;
+                return true;
             }
             protected override void OnKeyDown(KeyEventArgs e) { UserInput++; try { base.OnKeyDown(e); } finally { UserInput--; } }
             protected override void OnMouseDown(MouseEventArgs e) { UserInput++; try { base.OnMouseDown(e); } finally { UserInput--; } }
             protected override void OnMouseUp(MouseEventArgs e) { UserInput++; try { base.OnMouseUp(e); } finally { UserInput--; } }
+        }
+    }
+
+    /// <summary>
+    /// A text cell of the grid. In a DropDown or DropDownValidate column with a ValueList its editor is a DropDownEditor that
+    /// lists the ValueList's texts; in a CellMultiLine column its text box is multi-line (the grid types a line break on Shift+Enter).
+    /// </summary>
+    class GridCell : DataGridViewTextBoxCell
+    {
+        UltraGridColumn Column { get { return OwningColumn?.Tag as UltraGridColumn; } }
+
+        internal bool HasList
+        {
+            get { var c = Column; return c?.ValueList != null && (c.Style == ColumnStyle.DropDown || c.Style == ColumnStyle.DropDownValidate); }
+        }
+
+        public override Type EditType
+        {
+            get { return HasList ? typeof(DropDownEditor) : base.EditType; }
+        }
+
+        public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle style)
+        {
+            if (DataGridView.EditingControl is DropDownEditor combo)
+            {
+                combo.Items.Clear();
+                combo.Items.AddRange(Column.ValueList.ValueListItems.Values.ToArray<object>());
+                combo.Text = initialFormattedValue as string;
+            }
+            else
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, style);
+                if (DataGridView.EditingControl is TextBox box) box.Multiline = Column?.CellMultiLine == DefaultableBoolean.True;
+            }
+        }
+
+        /// <summary>A multi-line editor covers its whole cell.</summary>
+        public override void PositionEditingControl(bool setLocation, bool setSize, Rectangle cellBounds, Rectangle cellClip, DataGridViewCellStyle style,
+            bool singleVerticalBorderAdded, bool singleHorizontalBorderAdded, bool isFirstDisplayedColumn, bool isFirstDisplayedRow)
+        {
+            base.PositionEditingControl(setLocation, setSize, cellBounds, cellClip, style, singleVerticalBorderAdded, singleHorizontalBorderAdded, isFirstDisplayedColumn, isFirstDisplayedRow);
+            if (DataGridView.EditingControl is TextBox box && box.Multiline) box.SetBounds(cellBounds.X + 3, cellBounds.Y + 2, cellBounds.Width - 5, cellBounds.Height - 4);
+        }
+    }
+
+    /// <summary>The editor of a drop-down cell: a ComboBox that also takes typed text; a pick from its list is committed at once.</summary>
+    class DropDownEditor : ComboBox, IDataGridViewEditingControl
+    {
+        public DropDownEditor() { DropDownStyle = ComboBoxStyle.DropDown; }
+
+        public DataGridView EditingControlDataGridView { get; set; }
+        public object EditingControlFormattedValue { get { return Text; } set { Text = value as string ?? ""; } }
+        public int EditingControlRowIndex { get; set; }
+        public bool EditingControlValueChanged { get; set; }
+        public Cursor EditingPanelCursor { get { return Cursors.Default; } }
+        public bool RepositionEditingControlOnValueChange { get { return false; } }
+
+        public void ApplyCellStyleToEditingControl(DataGridViewCellStyle style) { Font = style.Font; }
+        public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context) { return Text; }
+        public void PrepareEditingControlForEdit(bool selectAll) { if (selectAll) SelectAll(); }
+
+        /// <summary>The list keeps the keys that move in it, or open and close it, while it is open.</summary>
+        public bool EditingControlWantsInputKey(Keys keyData, bool dataGridViewWantsInputKey)
+        {
+            switch (keyData & Keys.KeyCode)
+            {
+                case Keys.Tab: return false;
+                case Keys.F4: return true;
+                case Keys.Up: case Keys.Down: return DroppedDown || (keyData & Keys.Alt) != 0;
+                case Keys.Enter: case Keys.Escape: case Keys.PageUp: case Keys.PageDown: return DroppedDown;
+                default: return !dataGridViewWantsInputKey;
+            }
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            EditingControlValueChanged = true;
+            EditingControlDataGridView?.NotifyCurrentCellDirty(true);
+        }
+
+        protected override void OnSelectionChangeCommitted(EventArgs e)
+        {
+            base.OnSelectionChangeCommitted(e);
+            EditingControlValueChanged = true;
+            EditingControlDataGridView?.NotifyCurrentCellDirty(true);
+            EditingControlDataGridView?.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
     }
 

@@ -155,7 +155,7 @@ namespace Infragistics.Win.UltraWinGrid
         public DefaultableBoolean CellMultiLine { get { return cellMultiLine; } set { cellMultiLine = value; Changed(); } }
         /// <summary>A .NET format string for display.</summary>
         public string Format { get { return format; } set { format = value; Changed(); } }
-        /// <summary>Shows each cell value as the display text of its value-list item, and takes a typed text back.</summary>
+        /// <summary>Shows each cell value as the display text of its value-list item, and takes a typed text back; a DropDown or DropDownValidate column's editor lists the texts.</summary>
         public ValueList ValueList { get { return valueList; } set { valueList = value; Changed(); } }
         ValueList valueList;
         /// <summary>Input mask (n = digit, {LOC} = culture separators); an edited number that does not fit it is refused; without a Format it also sets the display format.</summary>

@@ -234,6 +234,23 @@ namespace Enterprise.Tests
 		}
 
 		[Fact]
+		public void TheVatCellListsTheVatGroupsAndAPickSetsTheLinesVatGroup()
+		{
+			using (Shell shell = new Shell())
+			{
+				CreditNote note = shell.NewNote(null, shell.Product("A", 100), 1);
+				DataGridView view = Ui.FindOf<DataGridView>(Ui.FindOf<Alrato.Ff.App.UI.DataGrid>(shell.Page));
+				view.CurrentCell = view["VatGroupId", 1];
+				view.BeginEdit(true);
+				ComboBox list = (ComboBox)view.EditingControl;
+				Assert.Equal(shell.Company.Country.VatGroups.Select(g => g.Name), list.Items.Cast<string>());
+				list.SelectedItem = "6 procent";
+				typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
+				Assert.Equal("6 procent", ((SalesItem)note.Items.Single()).VatGroup.Name);
+			}
+		}
+
+		[Fact]
 		public void ALineTypedIntoTheAddRowIsAddedToTheNote()
 		{
 			using (Shell shell = new Shell())

@@ -454,6 +454,31 @@ namespace Enterprise.Tests
 		}
 
 		[Fact]
+		public void ShiftEnterInATemplatesTextTypesALineBreakThatIsStored()
+		{
+			using (var db = new TestDatabase())
+			{
+				long id = 0;
+				OnPage<GeneralControl>(db, Dialogs.GeneralSettings, (page, cp) =>
+				{
+					page.ActivateEmailTemplatesView();
+					DataGridView view = Ui.FindOf<DataGridView>(Grid(Ui.Find<UltraExpandableGroupBox>(page, "groupEmailTemplates")));
+					view.CurrentCell = view["Body", 0];
+					view.BeginEdit(false);
+					TextBox box = (TextBox)view.EditingControl;
+					box.Text = "Hej!";
+					box.SelectionStart = box.Text.Length;
+					object[] key = { new Message(), Keys.Shift | Keys.Enter };
+					typeof(Control).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, key);
+					box.SelectedText = "Anna";
+					view.EndEdit();
+					id = cp.EmailTemplates.Single().ID;
+				});
+				Assert.Equal("Hej!" + Environment.NewLine + "Anna", Stored<EmailTemplate>(db, id).Body);
+			}
+		}
+
+		[Fact]
 		public void TheReopenGroupShowsOnlyWithTheAdminOverrideReadEachTimeThePageShows()
 		{
 			bool saved = UserSettings.Default.OpenClosedEntriesAdminVisibilityOverride;

@@ -190,23 +190,32 @@ namespace Alrato.Ff.App.UI.Documents
 		public void LoadProductCodes(List<string> codes)
 		{
 			ProductCodes = codes;
+			SetValueList("ProductCode", codes.Distinct().ToDictionary(code => (object)code, code => code));
 			productList.Reload();
 		}
 
+		/// <summary>The unit codes the unit column offers.</summary>
 		public void LoadUnits(IEnumerable<Unit> units)
 		{
 			UnitCodes = units.Select(u => u.Code).ToList();
+			SetValueList("UnitCode", UnitCodes.Distinct().ToDictionary(code => (object)code, code => code));
 		}
 
 		public void LoadVatGroups(IEnumerable<VatGroup> vatGroups, VatZone vatZone, DateTime date)
 		{
 			VatGroups = vatGroups.ToList();
-			if (!Grid.DisplayLayout.Bands[0].Columns.Exists("VatGroupId"))
+			SetValueList("VatGroupId", VatGroups.ToDictionary(vatGroup => (object)vatGroup.ID, vatGroup => vatGroup.Name));
+		}
+
+		/// <summary>Gives the column, where the grid has it, the values (and their texts) that its drop-down lists.</summary>
+		private void SetValueList(string key, Dictionary<object, string> items)
+		{
+			if (!Grid.DisplayLayout.Bands[0].Columns.Exists(key))
 				return;
-			Infragistics.Win.ValueList names = new Infragistics.Win.ValueList();
-			foreach (VatGroup vatGroup in VatGroups)
-				names.ValueListItems[vatGroup.ID] = vatGroup.Name;
-			Grid.DisplayLayout.Bands[0].Columns["VatGroupId"].ValueList = names;
+			Infragistics.Win.ValueList list = new Infragistics.Win.ValueList();
+			foreach (KeyValuePair<object, string> item in items)
+				list.ValueListItems[item.Key] = item.Value;
+			Grid.DisplayLayout.Bands[0].Columns[key].ValueList = list;
 		}
 
 		public void SetLocked(bool locked)
