@@ -569,15 +569,30 @@ namespace Infragistics.Win.UltraWinGrid
             protected override bool ProcessDialogKey(Keys keyData)
             {
                 UserInput++;
-                try { return keyData == Keys.Enter && owner.CommitTemplateFromKeyboard() || base.ProcessDialogKey(keyData); }
+                try { return !ListOpen && (keyData == Keys.Enter && owner.CommitTemplateFromKeyboard() || base.ProcessDialogKey(keyData)); }
                 finally { UserInput--; }
             }
             protected override bool ProcessDataGridViewKey(KeyEventArgs e)
             {
                 UserInput++;
-                try { return e.KeyData == Keys.Enter && owner.CommitTemplateFromKeyboard() || OpenList(e.KeyData) || base.ProcessDataGridViewKey(e); }
+                try
+                {
+                    if (!listWasOpen && !ListOpen) return e.KeyData == Keys.Enter && owner.CommitTemplateFromKeyboard() || OpenList(e.KeyData) || base.ProcessDataGridViewKey(e);
+                    if (e.KeyData == Keys.Enter) CommitEdit(DataGridViewDataErrorContexts.Commit);
+                    return true;
+                }
                 finally { UserInput--; }
             }
+            /// <summary>The keys reach the editor before the grid: a key that the open list took (Enter picks its item) is not the grid's.</summary>
+            protected override bool ProcessKeyEventArgs(ref Message m)
+            {
+                listWasOpen = ListOpen;
+                try { return base.ProcessKeyEventArgs(ref m); }
+                finally { listWasOpen = false; }
+            }
+            bool listWasOpen;
+            /// <summary>While a drop-down cell's list is open, its keys are the list's.</summary>
+            bool ListOpen { get { return EditingControl is ComboBox combo && combo.DroppedDown; } }
             /// <summary>Alt+Down or F4 on a drop-down cell starts its edit with the list open.</summary>
             bool OpenList(Keys keys)
             {
@@ -640,7 +655,7 @@ namespace Infragistics.Win.UltraWinGrid
         }
     }
 
-    /// <summary>The editor of a drop-down cell: a ComboBox that also takes typed text; a pick from its list is committed at once.</summary>
+    /// <summary>The editor of a drop-down cell: a ComboBox that also takes typed text; a pick from its list is committed once the list closes.</summary>
     class DropDownEditor : ComboBox, IDataGridViewEditingControl
     {
         public DropDownEditor() { DropDownStyle = ComboBoxStyle.DropDown; }
@@ -676,11 +691,25 @@ namespace Infragistics.Win.UltraWinGrid
             EditingControlDataGridView?.NotifyCurrentCellDirty(true);
         }
 
+        bool picked;
+
         protected override void OnSelectionChangeCommitted(EventArgs e)
         {
             base.OnSelectionChangeCommitted(e);
-            EditingControlValueChanged = true;
-            EditingControlDataGridView?.NotifyCurrentCellDirty(true);
+            picked = true;
+            if (!DroppedDown) CommitPick();
+        }
+
+        protected override void OnDropDownClosed(EventArgs e)
+        {
+            base.OnDropDownClosed(e);
+            CommitPick();
+        }
+
+        void CommitPick()
+        {
+            if (!picked) return;
+            picked = false;
             EditingControlDataGridView?.CommitEdit(DataGridViewDataErrorContexts.Commit);
         }
     }
