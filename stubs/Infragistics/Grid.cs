@@ -429,9 +429,6 @@ namespace Infragistics.Win.UltraWinGrid
                 (list as ICancelAddNew)?.EndNew(list.IndexOf(item));
             }
             SyncRowCount();
-            // The add-row's last cell was current: the grid keeps its first column in view after the commit.
-            var first = FirstVisibleColumn();
-            if (first != null && view.FirstDisplayedScrollingColumnIndex != first.Index) view.FirstDisplayedScrollingColumnIndex = first.Index;
         }
 
         bool CommitTemplateFromKeyboard()
@@ -607,6 +604,18 @@ namespace Infragistics.Win.UltraWinGrid
                 box.SelectedText = Environment.NewLine;
                 return true;
             }
+            /// <summary>
+            /// Columns fitted to the width never scroll sideways. Mono's grid counts the hidden columns' widths when it checks whether
+            /// the current cell is in view, and scrolls; the scroll is undone, and a resize has the grid re-read its scroll bar.
+            /// </summary>
+            protected override void OnScroll(ScrollEventArgs e)
+            {
+                if (unscrolling || AutoSizeColumnsMode != DataGridViewAutoSizeColumnsMode.Fill || HorizontalScrollingOffset == 0) { base.OnScroll(e); return; }
+                unscrolling = true;
+                try { HorizontalScrollBar.Value = 0; OnResize(EventArgs.Empty); }
+                finally { unscrolling = false; }
+            }
+            bool unscrolling;
             protected override void OnKeyDown(KeyEventArgs e) { UserInput++; try { base.OnKeyDown(e); } finally { UserInput--; } }
             protected override void OnMouseDown(MouseEventArgs e) { UserInput++; try { base.OnMouseDown(e); } finally { UserInput--; } }
             protected override void OnMouseUp(MouseEventArgs e) { UserInput++; try { base.OnMouseUp(e); } finally { UserInput--; } }

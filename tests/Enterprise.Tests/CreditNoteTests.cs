@@ -276,6 +276,38 @@ namespace Enterprise.Tests
 		}
 
 		[Fact]
+		public void WithTheRotColumnTheFittedItemGridKeepsItsFirstColumnInViewThroughTheLinesAndTheirCommits()
+		{
+			using (Shell shell = new Shell(rot: true))
+			{
+				shell.Form.Size = new System.Drawing.Size(1380, 970);
+				Application.DoEvents();
+				CreditNote note = shell.NewNote(null);
+				DataGridView view = Ui.FindOf<DataGridView>(Ui.FindOf<Alrato.Ff.App.UI.DataGrid>(shell.Page));
+				FieldInfo userInput = view.GetType().GetField("UserInput");
+				for (int line = 0; line < 2; line++)
+				{
+					foreach (DataGridViewColumn column in view.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible))
+					{
+						userInput.SetValue(view, 1);
+						view.CurrentCell = view[column.Index, 0];
+						userInput.SetValue(view, 0);
+						if (column.Name == "Description")
+						{
+							view.BeginEdit(true);
+							view.EditingControl.Text = "Reparation";
+						}
+						Assert.NotEqual(0, view.GetColumnDisplayRectangle(view.Columns["ProductCode"].Index, false).Width);
+					}
+					typeof(Control).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { Keys.Enter });
+					Application.DoEvents();
+					Assert.NotEqual(0, view.GetColumnDisplayRectangle(view.Columns["ProductCode"].Index, false).Width);
+				}
+				Assert.Equal(2, note.Items.Count);
+			}
+		}
+
+		[Fact]
 		public void AppendingItemsIsRefusedWithoutACustomerAndTakesTheChosenDocumentsItems()
 		{
 			using (Shell shell = new Shell())
