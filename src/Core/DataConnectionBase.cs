@@ -258,10 +258,12 @@ namespace Alrato.Ff.Core {
 					// files stay, and the source folder is removed only if it is then empty.
 					foreach (string oldFilename in Directory.GetFiles(sourceFolder, "DeliveryTerms_*_??.txt")) {
 						FileInfo oldInfo = new FileInfo(oldFilename);
-						// File.Move throws if a file of the same name already exists in the target
-						// folder, and that aborts the upgrade after the delivery terms transaction
-						// has already committed.
-						File.Move(oldFilename, Path.Combine(targetFolder, oldInfo.Name));
+						// A file of the same name from an earlier upgrade stays; this one gets a
+						// numbered name, as File.Move throws on an existing file.
+						string newFilename = Path.Combine(targetFolder, oldInfo.Name);
+						for (int i = 2; File.Exists(newFilename); i++)
+							newFilename = Path.Combine(targetFolder, Path.GetFileNameWithoutExtension(oldInfo.Name) + " (" + i + ")" + oldInfo.Extension);
+						File.Move(oldFilename, newFilename);
 					}
 
 					UpgradeHelperBase.DeleteFolderIfEmpty(sourceFolder);
@@ -606,8 +608,9 @@ namespace Alrato.Ff.Core {
 				if (session.SystemObjects.AdministratorUser != null)
 					session.SystemObjects.AdministratorUser.Remove();
 				administrator = (UserAccount)session.CreateObject(typeof(UserAccount), domain.SystemObjectNames.AdministratorUserName);
-				// The new administrator gets a password stored with HashingMethod.Clear.
-				administrator.SetPassword("password", DataObjects.NET.Security.HashingMethod.Clear);
+				// The new administrator gets a random password, stored only as its SHA1 hash; the
+				// program never signs in with it.
+				administrator.SetPassword(Guid.NewGuid().ToString("N"), DataObjects.NET.Security.HashingMethod.SHA1);
 			}
 
 			if (anonymous == null)

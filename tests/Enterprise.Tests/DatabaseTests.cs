@@ -32,7 +32,8 @@ namespace Enterprise.Tests
 				Assert.NotEmpty(sweden.VatGroups);
 				Assert.Contains(Select<VatCode>(s, "Select VatCode"), c => c.Country == sweden && c.Rate == 0.25M);
 				Assert.NotEmpty(Select<VatCodeReference>(s, "Select VatCodeReference"));
-				Assert.IsAssignableFrom<UserAccount>(s.SystemObjects.AdministratorUser);
+				// The administrator's password is random and kept only as a hash.
+				Assert.Equal(DataObjects.NET.Security.HashingMethod.SHA1, Assert.IsAssignableFrom<UserAccount>(s.SystemObjects.AdministratorUser).PasswordHashingMethod);
 				Assert.IsAssignableFrom<UserAccount>(s.SystemObjects.AnonymousUser);
 				Assert.NotNull(s.SystemObjects.UsersRole);
 			}

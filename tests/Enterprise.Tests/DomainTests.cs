@@ -116,11 +116,11 @@ namespace Enterprise.Tests
 				// 3703.689 is cut to the customer's ROT maximum of 2500.
 				Assert.Equal(new[] { 2500M, 6172M }, new[] { d.RotFradragAmount, d.RutFradragAmount });
 
-				// With only RUT active a new document keeps the RUT rate in RotFradragPercentage.
+				// With only RUT active a new document takes the RUT rate.
 				cp.ActivateRotFradrag = false;
 				Invoice rutOnly = NewInvoice(cp);
-				Assert.Equal(0.5M, rutOnly.RotFradragPercentage.Rate);
-				Assert.Null(rutOnly.RutFradragPercentage);
+				Assert.Equal(0.5M, rutOnly.RutFradragPercentage.Rate);
+				Assert.Null(rutOnly.RotFradragPercentage);
 			}
 		}
 
@@ -178,6 +178,12 @@ namespace Enterprise.Tests
 				Assert.Null(d.DeliveryAddress);
 				Assert.Same(cp.InvoiceOptions.PaymentTerms, d.PaymentTerms.Original);
 				Assert.Equal(VatMode.Net, d.VatMode);
+
+				// Without a customer the deduction limits and identifiers are cleared.
+				d.Customer = customer;
+				d.Customer = null;
+				Assert.Equal(new object[] { 0M, 0M, null, null },
+					new object[] { d.RotFradragMaximumAmount, d.RutFradragMaximumAmount, d.RotFradragPersonIds, d.RotFradragProperty });
 			}
 		}
 
@@ -271,6 +277,13 @@ namespace Enterprise.Tests
 				customer.RotFradragPersonIds = "";
 				Assert.Equal(rot.Message, Assert.Throws<RotException>(() => d.SetStatus(DocumentStatus.Sent)).Message);
 				Assert.Equal(DocumentStatus.FormClosed, d.Status);
+
+				// A document without a customer is sent and reopened with nothing to reserve.
+				Invoice none = NewInvoice(cp);
+				none.SetStatus(DocumentStatus.FormClosed);
+				none.SetStatus(DocumentStatus.Sent);
+				none.SetStatus(DocumentStatus.FormClosed);
+				Assert.Equal(DocumentStatus.FormClosed, none.Status);
 			}
 		}
 

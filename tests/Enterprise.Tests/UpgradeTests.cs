@@ -171,6 +171,7 @@ namespace Enterprise.Tests
 		{
 			using (var db = new TestDatabase())
 			{
+				string[] files = new string[0];
 				try
 				{
 					Session s = db.Session;
@@ -180,8 +181,16 @@ namespace Enterprise.Tests
 					long reminder = s.CreateObject<ReminderTerms>(cp, "Påminnelse").ID;
 					long code = create.VatCode(cp.Country, "Special", 0.1M, null).ID;
 					MarkVersion(db, "5.3", "UPDATE \"Quote\" SET \"PaymentTerms\" = NULL");
+					// Saved terms that cannot be written back are moved beside a file of the same name from an earlier upgrade.
+					string name = "DeliveryTerms_" + Guid.NewGuid().ToString("N") + "_sv.txt";
+					string saved = Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), @"Galsarix\UpgradeDeliveryTerms")).FullName;
+					files = new[] { Path.Combine(saved, name), Path.Combine(saved, Path.GetFileNameWithoutExtension(name) + " (2).txt"),
+						Path.Combine(Directory.CreateDirectory(Path.Combine(db.Connection.TempFolder, "upgrade")).FullName, name) };
+					File.WriteAllText(files[2], "new");
+					File.WriteAllText(files[0], "old");
 
 					s = Open(db, true);
+					Assert.Equal(new[] { "old", "new" }, files.Take(2).Select(File.ReadAllText));
 					cp = s.GetService<OnlineService>().GetCompanyProfiles().Single();
 					PaymentTerms terms = Select<Quote>(s, "Select Quote Where {ID} = " + quote).Single().PaymentTerms;
 					Assert.True(terms.IsSnapshot);
@@ -194,6 +203,8 @@ namespace Enterprise.Tests
 				finally
 				{
 					DeleteBackups(db);
+					foreach (string file in files)
+						File.Delete(file);
 				}
 			}
 		}

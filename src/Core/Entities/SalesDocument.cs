@@ -221,7 +221,7 @@ namespace Alrato.Ff.Core.Entities
             }
             else if (companyProfile.ActivateRutFradrag)
             {
-                this.RotFradragPercentage = companyProfile.RUTPercentages[0];
+                this.RutFradragPercentage = companyProfile.RUTPercentages[0];
             }
 
 		}
@@ -609,12 +609,12 @@ namespace Alrato.Ff.Core.Entities
             }
 
 		    // The deduction limits and identifiers are copied from the new customer each time the
-		    // customer changes.
-		    this.RotFradragMaximumAmount = newCustomer.RotFradragMaximumAmount;
-		    this.RotFradragPersonIds = newCustomer.RotFradragPersonIds;
-		    this.RotFradragProperty = newCustomer.RotFradragProperty;
+		    // customer changes; without a customer they are cleared.
+		    this.RotFradragMaximumAmount = newCustomer != null ? newCustomer.RotFradragMaximumAmount : 0;
+		    this.RotFradragPersonIds = newCustomer != null ? newCustomer.RotFradragPersonIds : null;
+		    this.RotFradragProperty = newCustomer != null ? newCustomer.RotFradragProperty : null;
 
-            this.RutFradragMaximumAmount = newCustomer.RutFradragMaximumAmount;
+            this.RutFradragMaximumAmount = newCustomer != null ? newCustomer.RutFradragMaximumAmount : 0;
         }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -768,20 +768,20 @@ namespace Alrato.Ff.Core.Entities
 		{
 		    // Sending reserves the deduction by lowering the customer's remaining maximum, and
 		    // reopening gives it back. For example, a maximum of 50000 with 3000 claimed leaves
-		    // 47000 after sending.
-		    if (newStatus == DocumentStatus.Sent && oldStatus == DocumentStatus.FormClosed)
+		    // 47000 after sending. A document without a customer reserves nothing.
+		    if (newStatus == DocumentStatus.Sent && oldStatus == DocumentStatus.FormClosed && this.Customer != null)
 				this.Customer.RotFradragMaximumAmount -= this.RotFradragAmount;
 
 			// Reopening -- remove reservation of amount
-			if (newStatus == DocumentStatus.FormClosed && oldStatus == DocumentStatus.Sent)
+			if (newStatus == DocumentStatus.FormClosed && oldStatus == DocumentStatus.Sent && this.Customer != null)
 				this.Customer.RotFradragMaximumAmount += this.RotFradragAmount;
 
             // The RUT maximum is reserved and released on the same transitions as ROT.
-            if (newStatus == DocumentStatus.Sent && oldStatus == DocumentStatus.FormClosed)
+            if (newStatus == DocumentStatus.Sent && oldStatus == DocumentStatus.FormClosed && this.Customer != null)
                 this.Customer.RutFradragMaximumAmount -= this.RutFradragAmount;
 
             // Reopening -- remove reservation of amount
-            if (newStatus == DocumentStatus.FormClosed && oldStatus == DocumentStatus.Sent)
+            if (newStatus == DocumentStatus.FormClosed && oldStatus == DocumentStatus.Sent && this.Customer != null)
                 this.Customer.RutFradragMaximumAmount += this.RutFradragAmount;
 
 			base.OnStatusChanged(newStatus, oldStatus);
