@@ -534,6 +534,17 @@ namespace Enterprise.Tests
 				shell.Company.ActivateRotFradrag = true;
 				Assert.True(items.ShowRotFradrag);
 
+				// The choice between ROT and RUT in the more options shows the fields of one deduction only.
+				Control rot = Ui.Find<Control>(shell.Page, "rotDropDown"), rut = Ui.Find<Control>(shell.Page, "rutDropDown");
+				Infragistics.Win.UltraWinGrid.UltraCombo choice = Ui.Find<Infragistics.Win.UltraWinGrid.UltraCombo>(shell.Page, "ddlRotOrRut");
+				Ui.Click(Ui.Find<Control>(shell.Page, "btnShowMoreOptions"));
+				Application.DoEvents();
+				choice.Value = "RUT";
+				Assert.Equal(new[] { false, true }, new[] { rot.Visible, rut.Visible });
+				choice.Value = "ROT";
+				Assert.Equal(new[] { true, false }, new[] { rot.Visible, rut.Visible });
+				rot.FindForm().Close();
+
 				shell.Controller.SetStatus(DocumentStatus.Sent);
 				items.SelectedItem = note.Items[0];
 				shell.Company.ActivateRotFradrag = false;

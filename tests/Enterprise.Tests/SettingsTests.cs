@@ -384,16 +384,13 @@ namespace Enterprise.Tests
 			StringCollection saved = UserSettings.Default.RememberableMessages;
 			try
 			{
-				// A missing list is only created by the first call, as written; that answer is not kept.
+				// A missing list is created by the first call, which keeps its answer; a later answer does not replace it.
 				UserSettings.Default.RememberableMessages = null;
 				RememberableMessageHelper.RememberMessage(RememberableMessageHelper.Keys.PaymentPrintPreview, DialogResult.Yes);
-				Assert.False(RememberableMessageHelper.IsRemembered(RememberableMessageHelper.Keys.PaymentPrintPreview));
-
 				RememberableMessageHelper.RememberMessage(RememberableMessageHelper.Keys.PaymentPrintPreview, DialogResult.No);
-				RememberableMessageHelper.RememberMessage(RememberableMessageHelper.Keys.PaymentPrintPreview, DialogResult.Yes);
 				UserSettings.Default.Reload();
 				Assert.True(RememberableMessageHelper.IsRemembered(RememberableMessageHelper.Keys.PaymentPrintPreview));
-				Assert.Equal(DialogResult.No, RememberableMessageHelper.GetRememberedDialogResult(RememberableMessageHelper.Keys.PaymentPrintPreview));
+				Assert.Equal(DialogResult.Yes, RememberableMessageHelper.GetRememberedDialogResult(RememberableMessageHelper.Keys.PaymentPrintPreview));
 				Assert.Equal(DialogResult.None, RememberableMessageHelper.GetRememberedDialogResult(RememberableMessageHelper.Keys.PrintCancellationNotes));
 
 				RememberableMessageHelper.ResetRememberedMessages();

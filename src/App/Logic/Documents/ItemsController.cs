@@ -206,6 +206,7 @@ namespace Alrato.Ff.App.Logic.Documents
             {
                 Session.RealConnection.Open();
             }
+            using (command)
             using (IDataReader reader = command.ExecuteReader())
                 while (reader.Read())
                     productCodes.Add((string) reader[0]);

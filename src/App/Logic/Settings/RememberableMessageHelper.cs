@@ -43,17 +43,14 @@ namespace Alrato.Ff.App.Logic.Settings {
         /// </summary>
         public static void RememberMessage(Keys key, DialogResult result) {
             if ((UserSettings.Default.RememberableMessages == null)) {
-                // When the list was missing, it is only created, so this first call does not store
-                // the answer.
+                // A missing list is created first, and the answer is then stored in it.
                 UserSettings.Default.RememberableMessages = new StringCollection();
             }
-            else {
-                int num = UserSettings.Default.RememberableMessages.IndexOf(key.ToString());
-                if ((num == -1)) {
-                    UserSettings.Default.RememberableMessages.Add(key.ToString());
-                    UserSettings.Default.RememberableMessages.Add(result.ToString());
-                    UserSettings.Default.Save();
-                }
+            int num = UserSettings.Default.RememberableMessages.IndexOf(key.ToString());
+            if ((num == -1)) {
+                UserSettings.Default.RememberableMessages.Add(key.ToString());
+                UserSettings.Default.RememberableMessages.Add(result.ToString());
+                UserSettings.Default.Save();
             }
         }
         

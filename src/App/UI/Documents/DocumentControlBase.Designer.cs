@@ -206,8 +206,8 @@ namespace Alrato.Ff.App.UI.Documents
                 {
                     ShowRutFradrag = true;
                 }
-                
-                this.moreOptionsPanel.Height = 70;
+                else
+                    this.moreOptionsPanel.Height = 70;
 
                 this.rotFradragMax.Visible = value;                
                 this.rotFradragMaxLabel.Visible = value;
@@ -265,8 +265,8 @@ namespace Alrato.Ff.App.UI.Documents
                 {
                     ShowRotFradrag = true;
                 }
-
-                this.moreOptionsPanel.Height = 70;
+                else
+                    this.moreOptionsPanel.Height = 70;
 
                 this.rutFradragMax.Visible = value;
                 this.rutFradragMaxLabel.Visible = value;
@@ -1008,6 +1008,7 @@ namespace Alrato.Ff.App.UI.Documents
 
             if (voucher != null)
             {
+                System.Drawing.Font oldFont = documentDateLabel.Font;
                 documentLayout.Value = voucher.DocumentLayout;
                 languageDropDown1.Value = voucher.Language;
 
@@ -1021,6 +1022,9 @@ namespace Alrato.Ff.App.UI.Documents
                     documentDateLabel.Text = Localization.Dialogs.Date + ":";
                     documentDateLabel.Font = new System.Drawing.Font(deliveryDateLabel.Font, FontStyle.Regular);
                 }
+                // The font set by the previous fill is released; the inherited one is not.
+                if (oldFont != deliveryDateLabel.Font)
+                    oldFont.Dispose();
                 if (voucher is Alrato.Ff.Core.Entities.SalesDocument)
                 {
                     SalesDocument document = (SalesDocument)voucher;
@@ -1187,11 +1191,18 @@ namespace Alrato.Ff.App.UI.Documents
             {
                 this.changingROT = true;
 
+                // The other deduction's fields are hidden before the chosen one's are shown.
                 if (this.ddlRotOrRut.Value == "ROT")
+                {
+                    this.ShowRutFradrag = false;
                     this.ShowRotFradrag = true;
+                }
 
                 if (this.ddlRotOrRut.Value == "RUT")
+                {
+                    this.ShowRotFradrag = false;
                     this.ShowRutFradrag = true;
+                }
 
                 ISalesDocumentView documentView = this as ISalesDocumentView;
                 if (documentView != null)
@@ -1260,6 +1271,8 @@ namespace Alrato.Ff.App.UI.Documents
                     standardToolbar.Dispose();
                     standardToolbar = null;
                 }
+
+                Alrato.Data.Services.EventService.AfterChanges -= new Alrato.Data.BatchEventsHandler(EventService_OnAfterChanges);
             }
 
             base.Dispose(disposing);

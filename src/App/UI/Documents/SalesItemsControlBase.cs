@@ -274,11 +274,9 @@ namespace Alrato.Ff.App.UI.Documents
                                 }
                                 else
                                 {
-                                    // On No, the customer is marked as used in the current
-                                    // calendar year, so the warning is not shown again that year.
-                                    // The stored year comes from the clock, not from the document
-                                    // date.
-                                    salesDoc.Customer.RotFradragLastYearUsed = DateTime.Now.Year;
+                                    // On No, the customer is marked as used in the document's
+                                    // year, so the warning is not shown again for that year.
+                                    salesDoc.Customer.RotFradragLastYearUsed = salesDoc.Date.Year;
                                 }
                             }
                         }
@@ -294,7 +292,7 @@ namespace Alrato.Ff.App.UI.Documents
                                 }
                                 else
                                 {
-                                    salesDoc.Customer.RutFradragLastYearUsed = DateTime.Now.Year;
+                                    salesDoc.Customer.RutFradragLastYearUsed = salesDoc.Date.Year;
                                 }
                             }
                         }
@@ -302,11 +300,11 @@ namespace Alrato.Ff.App.UI.Documents
                     }
                     // This runs even when the document has no customer. With a maximum of zero or
                     // less left, the user is warned. OK still lets the flag be set and Cancel
-                    // rejects it. The message text names only ROT, even when the column shows RUT.
+                    // rejects it. The message names the deduction that the column shows.
                     if (salesDoc.RotFradragMaximumAmount <= 0 && rot ||
                         salesDoc.RutFradragMaximumAmount <= 0 && !rot)
                     {
-                        if (DialogResult.Cancel == MessageBox.Show("Den valda kunden har inget ytterligare utrymme för ROT-avdrag. Se inställningen för max skattereduktion på kundkortet.", Localization.Strings.Warning, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning))
+                        if (DialogResult.Cancel == MessageBox.Show(rot ? Localization.Strings.RotNoRoomWarning : Localization.Strings.RutNoRoomWarning, Localization.Strings.Warning, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning))
                         {
                             e.Cancel = true;
                         }
