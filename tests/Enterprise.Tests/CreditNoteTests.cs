@@ -523,8 +523,10 @@ namespace Enterprise.Tests
 		[Fact]
 		public void TheRotColumnFollowsTheCompanyAndALockedNoteKeepsItsOwnPercentage()
 		{
+			CreditNoteControl page;
 			using (Shell shell = new Shell(rot: true))
 			{
+				page = shell.Page;
 				CreditNote note = shell.NewNote(null, shell.Product("A", 10), 1);
 				ISalesItemsView items = (ISalesItemsView)shell.Items.View;
 				Assert.True(items.ShowRotFradrag);
@@ -551,6 +553,9 @@ namespace Enterprise.Tests
 				Assert.NotNull(note.RotFradragPercentage);
 				Assert.True(items.ShowRotFradrag);
 			}
+			// The closed page no longer follows the data changes.
+			Delegate changes = (Delegate)typeof(Alrato.Data.Services.EventService).GetField("AfterChanges", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			Assert.DoesNotContain(page, changes.GetInvocationList().Select(h => h.Target));
 		}
 
 		[Fact]
