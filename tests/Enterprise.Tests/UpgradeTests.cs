@@ -203,7 +203,7 @@ namespace Enterprise.Tests
 				finally
 				{
 					DeleteBackups(db);
-					foreach (string file in files)
+					foreach (string file in files.Where(File.Exists))
 						File.Delete(file);
 				}
 			}
