@@ -295,7 +295,7 @@ namespace Alrato.Ff.Core {
 
 						// A 0.3 ROT rate is added only when no existing rate equals 0.3, so
 						// running this again adds no duplicate.
-						if (cp.ROTPercentages.All(rotPrcnt => rotPrcnt.Rate != 0.3M))
+						if (cp.ROTPercentages.All(rotPercentage => rotPercentage.Rate != 0.3M))
 							s.GetService<CreationService>().ROTPercentage(cp.ROTPercentages, "ROT", 0.3M, false);
 
 						// This overwrites any send method the user chose with the print method.
@@ -331,7 +331,7 @@ namespace Alrato.Ff.Core {
 					foreach (var cp in s.GetService<OnlineService>().GetCompanyProfiles()) {
 						// A 0.5 RUT rate is added only when none exists, which mirrors the ROT
 						// step above.
-						if (cp.RUTPercentages.All(rotPrcnt => rotPrcnt.Rate != 0.5M))
+						if (cp.RUTPercentages.All(rutPercentage => rutPercentage.Rate != 0.5M))
 							s.GetService<CreationService>().ROTPercentage(cp.RUTPercentages, "RUT", 0.5M, false);
                     }
 					tc.Commit();
@@ -490,16 +490,12 @@ namespace Alrato.Ff.Core {
 						cancellationNoteOptions.CancellationNoteTitle = Strings.cancellationNoteTitle1;
 						companyProfile.CancellationNoteOptions = cancellationNoteOptions;
 
-						var queryResult = lookupService.Customers(companyProfile);
-						foreach (var customer in queryResult) {
-							var co = (Customer)customer;
-							co.CancellationNoteOptions = creationService.CancellationNoteOptions(co, cancellationNoteOptions);
-							co.CancellationNoteOptions.CancellationNoteTitle = Strings.cancellationNoteTitle1;
+						foreach (Customer customer in lookupService.Customers(companyProfile)) {
+							customer.CancellationNoteOptions = creationService.CancellationNoteOptions(customer, cancellationNoteOptions);
+							customer.CancellationNoteOptions.CancellationNoteTitle = Strings.cancellationNoteTitle1;
 						}
 
-						var cns = lookupService.CancellationNotes(companyProfile);
-						foreach (var documentObject in cns) {
-							var cn = (CancellationNote)documentObject;
+						foreach (CancellationNote cn in lookupService.CancellationNotes(companyProfile)) {
 							cn.DocumentLayout = cancellationNoteLayout;
 							cn.CancellationNoteTitle = Strings.cancellationNoteTitle1;
 						}
@@ -539,15 +535,11 @@ namespace Alrato.Ff.Core {
 						paymentOptions.Message3 = string.Empty;
 						companyProfile.PaymentOptions = paymentOptions;
 
-						var queryResult = lookupService.Customers(companyProfile);
-						foreach (var customer in queryResult) {
-							var co = (Customer)customer;
-							co.PaymentOptions = creationService.PaymentOptions(co, paymentOptions);
+						foreach (Customer customer in lookupService.Customers(companyProfile)) {
+							customer.PaymentOptions = creationService.PaymentOptions(customer, paymentOptions);
 						}
 
-						var payments = lookupService.Payments(companyProfile);
-						foreach (var documentObject in payments) {
-							var p = (Payment)documentObject;
+						foreach (Payment p in lookupService.Payments(companyProfile)) {
 							// A payment without a receipt gets a new one. Either way every payment
 							// of the profile ends up on the new payment layout.
 							if (p.PaymentReceipt == null) {

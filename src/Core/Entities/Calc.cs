@@ -15,7 +15,7 @@ namespace Alrato.Ff.Core.Entities
 		public static decimal RoundMoney(decimal value)
 		{
 			// Adding 0.00 keeps two decimals in the scale, so 900 comes out as 900.00.
-			return Math.Round(value, 2, MidpointRounding.AwayFromZero) + new decimal(0, 0, 0, false, 2);
+			return Math.Round(value, 2, MidpointRounding.AwayFromZero) + 0.00m;
 		}
 
 		/// <summary>

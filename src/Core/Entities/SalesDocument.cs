@@ -243,10 +243,10 @@ namespace Alrato.Ff.Core.Entities
 
 		    // The decimal constructor with scale 2 gives 0.00, so the sums keep at least two
 		    // decimals even when there are no items.
-		    decimal netTotalBeforeDiscount = new decimal(0, 0, 0, false, 2);
-			decimal grossTotalBeforeDiscount = new decimal(0, 0, 0, false, 2);
-            decimal netTotal = new decimal(0, 0, 0, false, 2);
-		    decimal vatTotal = new decimal(0, 0, 0, false, 2);
+		    decimal netTotalBeforeDiscount = 0.00m;
+			decimal grossTotalBeforeDiscount = 0.00m;
+            decimal netTotal = 0.00m;
+		    decimal vatTotal = 0.00m;
 			bool twoVatGroups = false;
 			VatGroup onlyVatGroup = null;
 			// Clearing these caches forces VatSpecification to be rebuilt below, even if VersionID
@@ -363,7 +363,7 @@ namespace Alrato.Ff.Core.Entities
 		    {
                 // The list is rebuilt whenever the document's VersionID differs from the one
                 // stored at the last build.
-                if (this.vatSpecificationCache == null || this.vatSpecificationCacheVersiondId != this.VersionID)
+                if (this.vatSpecificationCache == null || this.vatSpecificationCacheVersionId != this.VersionID)
                 {
                     Dictionary<long, VatSpecifiedAmount> cache = new Dictionary<long, VatSpecifiedAmount>(2);
                     VatMode vatMode = this.VatMode;
@@ -401,7 +401,7 @@ namespace Alrato.Ff.Core.Entities
                     }
 
                     // Cache value.
-                    this.vatSpecificationCacheVersiondId = this.VersionID;
+                    this.vatSpecificationCacheVersionId = this.VersionID;
                     this.vatSpecificationCache = new List<VatSpecifiedAmount>(cache.Values);
                 }
 
@@ -419,7 +419,7 @@ namespace Alrato.Ff.Core.Entities
 		    [MethodImpl(MethodImplOptions.NoInlining)]
 		    get
 		    {
-                if (this.vatSpecificationPerSalesAccountCache == null || this.vatSpecificationPerSalesAccountCacheVersiondId != this.VersionID)
+                if (this.vatSpecificationPerSalesAccountCache == null || this.vatSpecificationPerSalesAccountCacheVersionId != this.VersionID)
                 {
                     Dictionary<string, VatSpecifiedAmount> cache = new Dictionary<string, VatSpecifiedAmount>(2);
                     VatMode vatMode = this.VatMode;
@@ -465,7 +465,7 @@ namespace Alrato.Ff.Core.Entities
                     }
 
                     // Cache value.
-                    this.vatSpecificationPerSalesAccountCacheVersiondId = this.VersionID;
+                    this.vatSpecificationPerSalesAccountCacheVersionId = this.VersionID;
                     this.vatSpecificationPerSalesAccountCache = cache;
                 }
 
@@ -483,7 +483,7 @@ namespace Alrato.Ff.Core.Entities
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                if (this.vatSpecificationPerVatGroupCache == null || this.vatSpecificationPerVatGroupCacheVersiondId != this.VersionID)
+                if (this.vatSpecificationPerVatGroupCache == null || this.vatSpecificationPerVatGroupCacheVersionId != this.VersionID)
                 {
                     Dictionary<VatGroup, VatSpecifiedAmount> cache = new Dictionary<VatGroup, VatSpecifiedAmount>(2);
                     VatMode vatMode = this.VatMode;
@@ -520,7 +520,7 @@ namespace Alrato.Ff.Core.Entities
                     }
 
                     // Cache value.
-                    this.vatSpecificationPerVatGroupCacheVersiondId = this.VersionID;
+                    this.vatSpecificationPerVatGroupCacheVersionId = this.VersionID;
                     this.vatSpecificationPerVatGroupCache = cache;
                 }
 
@@ -528,11 +528,11 @@ namespace Alrato.Ff.Core.Entities
             }
         }
 
-        private int vatSpecificationCacheVersiondId;
+        private int vatSpecificationCacheVersionId;
         private List<VatSpecifiedAmount> vatSpecificationCache;
-        private int vatSpecificationPerSalesAccountCacheVersiondId;
+        private int vatSpecificationPerSalesAccountCacheVersionId;
         private Dictionary<string, VatSpecifiedAmount> vatSpecificationPerSalesAccountCache;
-        private int vatSpecificationPerVatGroupCacheVersiondId;
+        private int vatSpecificationPerVatGroupCacheVersionId;
         private Dictionary<VatGroup, VatSpecifiedAmount> vatSpecificationPerVatGroupCache;
         private bool suspendCalculation;
 

@@ -114,16 +114,16 @@ namespace Alrato.Ff.Core.Services
             // turned off for this read.
             using (CreateSecurityDisabler())
             {
-                var property = dataObject.GetProperty(name) as DataObject;
+                var referencedObject = dataObject.GetProperty(name) as DataObject;
 
-                if (property != null)
+                if (referencedObject != null)
                 {
-                    if (property.IsRemoving)
+                    if (referencedObject.IsRemoving)
                     {
                         // A null value on a BlockDeletion field while its target is being removed
                         // means the removal is trying to detach it; throwing stops the removal of
                         // an object still in use.
-                        throw new ObjectIsInUseException(property);
+                        throw new ObjectIsInUseException(referencedObject);
                     }
                 }
             }

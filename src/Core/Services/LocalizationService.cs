@@ -13,22 +13,22 @@ namespace Alrato.Ff.Core.Services
         protected LookupService Lookup { get { return Session.GetService<LookupService>(); } }
 
         /// <summary>
-        /// Reading each property runs its lookup-or-create getter, so the unused locals are what
+        /// Reading each property runs its lookup-or-create getter, so these discarded reads are what
         /// make the languages, Sek, Euro and the two countries exist before the VAT setup runs.
         /// </summary>
         public virtual void EnsureEssentialObjectsAreCreated()
         {
-            var tmp0 = Danish;
-            var tmp1 = Dutch;
-            var tmp2 = English;
-            var tmp3 = French;
-            var tmp4 = German;
-            var tmp5 = Norwegian;
-            var tmp6 = Polish;
-            var tmp7 = Spanish;
-            var tmp8 = Swedish;
-            var tmp91 = Finland;
-            var tmp92 = Sweden;
+            _ = Danish;
+            _ = Dutch;
+            _ = English;
+            _ = French;
+            _ = German;
+            _ = Norwegian;
+            _ = Polish;
+            _ = Spanish;
+            _ = Swedish;
+            _ = Finland;
+            _ = Sweden;
             Session.GetService<VatService>().EnsureDefaultVatConfiguration();
         }
 
