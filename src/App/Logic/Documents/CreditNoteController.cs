@@ -85,8 +85,8 @@ namespace Alrato.Ff.App.Logic.Documents
 		/// <param name="key"></param>
 		public override void OnToolClick(string key)
 		{
-			string i = key.StartsWith("Action_") ? "CustomAction" : key.Clone().ToString();
-			TrackerbirdHelper.FeatureTrack("CreditNoteTool", i);
+			string feature = key.StartsWith("Action_") ? "CustomAction" : key;
+			TrackerbirdHelper.FeatureTrack("CreditNoteTool", feature);
 
 			// The provider key is the part after the first underscore, for example
 			// "SendProvider_X" gives "X"; any further underscore-separated parts are ignored.
@@ -168,9 +168,9 @@ namespace Alrato.Ff.App.Logic.Documents
 
 		#region Private methods
 
-		private bool SendBatchWithRetry(string key, List<CreditNoteInfo> creditNotes)
+		private bool SendBatchWithRetry(string providerKey, List<CreditNoteInfo> creditNotes)
 		{
-			return SendProviderHelper.SendBatchWithRetry(Session, key, Context.CompanyProfile, null,
+			return SendProviderHelper.SendBatchWithRetry(Session, providerKey, Context.CompanyProfile, null,
 														 creditNotes, null, null, null);
 		}
         

@@ -73,8 +73,8 @@ namespace Alrato.Ff.App.Logic.Documents
 		/// <param name="key"></param>
 		public override void OnToolClick(string key)
 		{
-			string i = key.StartsWith("Action_") ? "CustomAction" : key;
-			TrackerbirdHelper.FeatureTrack("InvoiceTool", i);
+			string feature = key.StartsWith("Action_") ? "CustomAction" : key;
+			TrackerbirdHelper.FeatureTrack("InvoiceTool", feature);
 			base.OnToolClick(key);
 		}
 

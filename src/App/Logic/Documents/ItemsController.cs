@@ -303,7 +303,7 @@ namespace Alrato.Ff.App.Logic.Documents
             // Custom actions are tracked under one shared name so that each action key is not
             // recorded on its own.
             if (!key.StartsWith("Action_"))
-                TrackerbirdHelper.FeatureTrack("ItemsTool", key.Clone() + "");
+                TrackerbirdHelper.FeatureTrack("ItemsTool", key);
             else
                 TrackerbirdHelper.FeatureTrack("ItemsTool", "CustomAction");
 

@@ -70,8 +70,7 @@ namespace Alrato.Ff.App.Logic.Documents
 		/// <param name="obj"></param>
 		protected override void OnLoadObject(DataObject obj)
 		{
-			ItemsDocument itemsDocument = (ItemsDocument) obj;
-			View.Items.LoadDocument(itemsDocument);
+			View.Items.LoadDocument((ItemsDocument) obj);
 
 			base.OnLoadObject(obj);
 		}
@@ -90,7 +89,7 @@ namespace Alrato.Ff.App.Logic.Documents
 		{
 			// Any key beginning with "Action_" is tracked under one "CustomAction" feature name,
 			// so the count does not split per custom action.
-			string feature = key.StartsWith("Action_") ? "CustomAction" : key.Clone().ToString();
+			string feature = key.StartsWith("Action_") ? "CustomAction" : key;
 			TrackerbirdHelper.FeatureTrack("ItemsDocumentTool", feature);
 
 			switch (key)
@@ -107,14 +106,14 @@ namespace Alrato.Ff.App.Logic.Documents
 
 					#region Choose one document and append its items to selected document
 
-					ISelectDocumentView reportsView;
-					IControlFormView window = ShellController.BootStrapper.CreateViewInWindow<ISelectDocumentView>(out reportsView);
+					ISelectDocumentView selectDocumentView;
+					IControlFormView window = ShellController.BootStrapper.CreateViewInWindow<ISelectDocumentView>(out selectDocumentView);
 
 					// The filter and both handlers must be attached before ShowDialog below, since
 					// the dialog loads its list and raises the events while it is shown.
-					reportsView.Controller.SetCustomerFilter(SelectedDocument.Customer);
+					selectDocumentView.Controller.SetCustomerFilter(SelectedDocument.Customer);
 					
-					reportsView.Controller.DocumentSelected += delegate(object sender, EventArgs<Document> e)
+					selectDocumentView.Controller.DocumentSelected += delegate(object sender, EventArgs<Document> e)
 					{
 						if (e.Data != null)
 						{
@@ -126,7 +125,7 @@ namespace Alrato.Ff.App.Logic.Documents
 					};
 
 					// Removes the target document from the list.
-					reportsView.Controller.DocumentsLoaded += 
+					selectDocumentView.Controller.DocumentsLoaded += 
 						delegate(object sender, EventArgs<List<Document>> e)
 						{
 							for (int i = 0; i < e.Data.Count; i++)

@@ -92,17 +92,17 @@ namespace Alrato.Ff.App.Logic.Documents
 				// a percentage, whatever the company setting is now.
 				if (this.SelectedObject != null && this.SelectedObject.IsLocked)
 				{
-					((ISalesDocumentView)this.View).EnableRotFradrag = ((this.SelectedObject as SalesDocument).RotFradragPercentage != null);
-					((ISalesDocumentView)this.View).ShowRotFradrag = ((this.SelectedObject as SalesDocument).RotFradragPercentage != null);
+					this.View.EnableRotFradrag = ((this.SelectedObject as SalesDocument).RotFradragPercentage != null);
+					this.View.ShowRotFradrag = ((this.SelectedObject as SalesDocument).RotFradragPercentage != null);
 				}
 				else
 				{
-					((ISalesDocumentView)this.View).EnableRotFradrag = Context.CompanyProfile.ActivateRotFradrag;
+					this.View.EnableRotFradrag = Context.CompanyProfile.ActivateRotFradrag;
 					// Without a selected document only the enabled state is set; visibility is
 					// left as it was.
 					if (this.SelectedObject != null)
 					{
-						((ISalesDocumentView)this.View).ShowRotFradrag = (Context.CompanyProfile.ActivateRotFradrag && (this.SelectedObject as SalesDocument).RotFradragPercentage != null);
+						this.View.ShowRotFradrag = (Context.CompanyProfile.ActivateRotFradrag && (this.SelectedObject as SalesDocument).RotFradragPercentage != null);
 					}
 				}
 			}
@@ -116,15 +116,15 @@ namespace Alrato.Ff.App.Logic.Documents
 				// percentage.
 				if (this.SelectedObject != null && this.SelectedObject.IsLocked)
 				{
-					((ISalesDocumentView)this.View).EnableRutFradrag = ((this.SelectedObject as SalesDocument).RutFradragPercentage != null);
-					((ISalesDocumentView)this.View).ShowRutFradrag = ((this.SelectedObject as SalesDocument).RutFradragPercentage != null);
+					this.View.EnableRutFradrag = ((this.SelectedObject as SalesDocument).RutFradragPercentage != null);
+					this.View.ShowRutFradrag = ((this.SelectedObject as SalesDocument).RutFradragPercentage != null);
 				}
 				else
 				{
-					((ISalesDocumentView)this.View).EnableRutFradrag = Context.CompanyProfile.ActivateRutFradrag;
+					this.View.EnableRutFradrag = Context.CompanyProfile.ActivateRutFradrag;
 					if (this.SelectedObject != null)
 					{
-						((ISalesDocumentView)this.View).ShowRutFradrag = (Context.CompanyProfile.ActivateRutFradrag && (this.SelectedObject as SalesDocument).RutFradragPercentage != null);
+						this.View.ShowRutFradrag = (Context.CompanyProfile.ActivateRutFradrag && (this.SelectedObject as SalesDocument).RutFradragPercentage != null);
 					}
 				}
 			}

@@ -438,8 +438,7 @@ namespace Alrato.Ff.App.UI.Documents
         {
             if (this.InvokeRequired)
             {
-                UpdateSendProvidersCallback update = new UpdateSendProvidersCallback(UpdateSendProviders);
-                this.BeginInvoke(update);
+                this.BeginInvoke(new UpdateSendProvidersCallback(UpdateSendProviders));
                 return;
             }
 
@@ -457,15 +456,14 @@ namespace Alrato.Ff.App.UI.Documents
         {
             if (this.InvokeRequired)
             {
-                UpdateSendProvidersMenuActionsCallback method = new UpdateSendProvidersMenuActionsCallback(UpdateSendProvidersMenuActions);
-                this.BeginInvoke(method, document);
+                this.BeginInvoke(new UpdateSendProvidersMenuActionsCallback(UpdateSendProvidersMenuActions), document);
                 return;
             }
 
-            foreach (SendProvider profile in Controller.Context.CompanyProfile.SendProviders)
+            foreach (SendProvider sendProvider in Controller.Context.CompanyProfile.SendProviders)
             {
-                string key = "SendProvider_" + profile.Key;
-                bool isEnabled = IsSendProviderEnabled(profile, document);
+                string key = "SendProvider_" + sendProvider.Key;
+                bool isEnabled = IsSendProviderEnabled(sendProvider, document);
 
                 try
                 {
@@ -643,8 +641,7 @@ namespace Alrato.Ff.App.UI.Documents
 
         public virtual void SetLocked(bool isLocked)
         {
-            ToolBase deleteTool = this.deleteObjectTool;
-            deleteTool.SharedProps.Enabled &= !isLocked;
+            this.deleteObjectTool.SharedProps.Enabled &= !isLocked;
 
             this.addressChooser.ReadOnly = this.secondAddressChooser.ReadOnly = this.customerChooser.ReadOnly = isLocked;
             this.dtDateCreated.ReadOnly = this.dtDeliveryDate.ReadOnly = this.tbCustomerReference.ReadOnly = isLocked;
@@ -788,7 +785,7 @@ namespace Alrato.Ff.App.UI.Documents
 
             if (documentController != null)
             {
-                documentController.SetStatus((DocumentStatus) cmbStatus.Value);
+                documentController.SetStatus(cmbStatus.Value);
             }
         }
 
