@@ -90,11 +90,11 @@ namespace Alrato.Ff.App
 				localizationFile.Read(xmlReader);
 			}
 
-			Language loc = new Language();
-			loc.AddLocalizationFile(localizationFile);
+			Language language = new Language();
+			language.AddLocalizationFile(localizationFile);
 
 			// Replaces the process-wide report language with the parsed Swedish file.
-			Language.CurrentLanguage = loc;
+			Language.CurrentLanguage = language;
 		}
 
 		#endregion Application Entry Point

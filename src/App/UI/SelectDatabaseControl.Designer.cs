@@ -133,7 +133,7 @@ namespace Alrato.Ff.App.UI {
         /// <summary>
         /// Occurs when either group box is collapsed or expanded.
         /// </summary>
-        private void groupCreateNewDb_ExpandedStateChanged(object sender, System.EventArgs e) {
+        private void group_ExpandedStateChanged(object sender, System.EventArgs e) {
             if(((Infragistics.Win.Misc.UltraExpandableGroupBox)(sender)).Expanded) {
                 this.btnOk.Enabled = true;
             }

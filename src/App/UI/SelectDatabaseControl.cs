@@ -76,7 +76,7 @@ namespace Alrato.Ff.App.UI
             this.groupCreateNewDb.Size = new System.Drawing.Size(528, 21);
             this.groupCreateNewDb.TabIndex = 0;
             this.groupCreateNewDb.Text = "First time user - Click here";
-            this.groupCreateNewDb.ExpandedStateChanged += new System.EventHandler(this.groupCreateNewDb_ExpandedStateChanged);
+            this.groupCreateNewDb.ExpandedStateChanged += new System.EventHandler(this.group_ExpandedStateChanged);
             this.groupCreateNewDb.ExpandedStateChanging += new System.ComponentModel.CancelEventHandler(this.group_ExpandedStateChanging);
             // 
             // ultraExpandableGroupBoxPanel1
@@ -130,7 +130,7 @@ namespace Alrato.Ff.App.UI
             this.groupUseExistingDb.Size = new System.Drawing.Size(528, 21);
             this.groupUseExistingDb.TabIndex = 1;
             this.groupUseExistingDb.Text = "Open existing database - Click here";
-            this.groupUseExistingDb.ExpandedStateChanged += new System.EventHandler(this.groupCreateNewDb_ExpandedStateChanged);
+            this.groupUseExistingDb.ExpandedStateChanged += new System.EventHandler(this.group_ExpandedStateChanged);
             this.groupUseExistingDb.ExpandedStateChanging += new System.ComponentModel.CancelEventHandler(this.group_ExpandedStateChanging);
             // 
             // ultraExpandableGroupBoxPanel2

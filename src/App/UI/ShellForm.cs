@@ -54,24 +54,24 @@ namespace Alrato.Ff.App.UI
 
 		protected override void OnLoad(EventArgs e)
 		{
-			UserSettings s = UserSettings.Default;
-			if (!s.ShellSize.IsEmpty)
+			UserSettings userSettings = UserSettings.Default;
+			if (!userSettings.ShellSize.IsEmpty)
 			{
 				StartPosition = FormStartPosition.Manual;
-				Bounds = new Rectangle(s.ShellLocation, s.ShellSize);
+				Bounds = new Rectangle(userSettings.ShellLocation, userSettings.ShellSize);
 			}
-			WindowState = s.ShellWindowState == FormWindowState.Minimized ? FormWindowState.Normal : s.ShellWindowState;
+			WindowState = userSettings.ShellWindowState == FormWindowState.Minimized ? FormWindowState.Normal : userSettings.ShellWindowState;
 			base.OnLoad(e);
 		}
 
 		protected override void OnFormClosing(FormClosingEventArgs e)
 		{
-			UserSettings s = UserSettings.Default;
-			s.ShellWindowState = WindowState;
+			UserSettings userSettings = UserSettings.Default;
+			userSettings.ShellWindowState = WindowState;
 			Rectangle bounds = WindowState == FormWindowState.Normal ? Bounds : RestoreBounds;
-			s.ShellLocation = bounds.Location;
-			s.ShellSize = bounds.Size;
-			s.Save();
+			userSettings.ShellLocation = bounds.Location;
+			userSettings.ShellSize = bounds.Size;
+			userSettings.Save();
 			base.OnFormClosing(e);
 		}
 	}

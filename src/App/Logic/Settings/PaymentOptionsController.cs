@@ -24,7 +24,6 @@ namespace Alrato.Ff.App.Logic.Settings {
         protected override void OnLoadCompanyProfile(Alrato.Ff.Core.Entities.CompanyProfile companyProfile) {
             base.OnLoadCompanyProfile(companyProfile);
             this.View.LoadLayouts(companyProfile, Alrato.Ff.Core.Entities.DocumentLayoutTypes.PaymentLayouts);
-            Alrato.Ff.App.Logic.Settings.IPaymentOptionsView view = this.View;
             Alrato.Ff.Core.Entities.PaymentOptions options;
             if ((this.Customer != null)) {
                 options = this.Customer.PaymentOptions;
@@ -32,14 +31,13 @@ namespace Alrato.Ff.App.Logic.Settings {
             else {
                 options = companyProfile.PaymentOptions;
             }
-            view.SetDataBinding(options);
+            this.View.SetDataBinding(options);
         }
         
         /// <summary>
         /// Clearing the customer binds null rather than falling back to company options.
         /// </summary>
         protected override void OnCustomerSet() {
-            Alrato.Ff.App.Logic.Settings.IPaymentOptionsView view = this.View;
             Alrato.Ff.Core.Entities.PaymentOptions options;
             if ((this.Customer != null)) {
                 options = this.Customer.PaymentOptions;
@@ -47,7 +45,7 @@ namespace Alrato.Ff.App.Logic.Settings {
             else {
                 options = null;
             }
-            view.SetDataBinding(options);
+            this.View.SetDataBinding(options);
         }
     }
 }

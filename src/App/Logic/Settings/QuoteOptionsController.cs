@@ -18,7 +18,6 @@ namespace Alrato.Ff.App.Logic.Settings {
         protected override void OnLoadCompanyProfile(Alrato.Ff.Core.Entities.CompanyProfile companyProfile) {
             base.OnLoadCompanyProfile(companyProfile);
             this.View.LoadLayouts(companyProfile, Alrato.Ff.Core.Entities.DocumentLayoutTypes.QuoteLayouts);
-            Alrato.Ff.App.Logic.Settings.IDocumentOptionsBaseView view = this.View;
             Alrato.Ff.Core.Entities.QuoteOptions options;
             if ((this.Customer != null)) {
                 options = this.Customer.QuoteOptions;
@@ -26,14 +25,13 @@ namespace Alrato.Ff.App.Logic.Settings {
             else {
                 options = companyProfile.QuoteOptions;
             }
-            view.SetDataBinding(options);
+            this.View.SetDataBinding(options);
         }
         
         /// <summary>
         /// Clearing the customer binds null rather than falling back to company options.
         /// </summary>
         protected override void OnCustomerSet() {
-            Alrato.Ff.App.Logic.Settings.IDocumentOptionsBaseView view = this.View;
             Alrato.Ff.Core.Entities.QuoteOptions options;
             if ((this.Customer != null)) {
                 options = this.Customer.QuoteOptions;
@@ -41,7 +39,7 @@ namespace Alrato.Ff.App.Logic.Settings {
             else {
                 options = null;
             }
-            view.SetDataBinding(options);
+            this.View.SetDataBinding(options);
         }
     }
 }

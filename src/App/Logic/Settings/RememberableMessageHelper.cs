@@ -28,11 +28,11 @@ namespace Alrato.Ff.App.Logic.Settings {
             }
             else {
                 // The answer is stored right after its key, so it is read at index + 1.
-                int num = UserSettings.Default.RememberableMessages.IndexOf(key.ToString());
-                if ((num >= 0)) {
-                    string str = UserSettings.Default.RememberableMessages[(num + 1)];
+                int index = UserSettings.Default.RememberableMessages.IndexOf(key.ToString());
+                if ((index >= 0)) {
+                    string storedResult = UserSettings.Default.RememberableMessages[(index + 1)];
                     // Enum.Parse throws if the stored text is not a DialogResult name.
-                    return ((DialogResult)(Enum.Parse(typeof(DialogResult), str)));
+                    return ((DialogResult)(Enum.Parse(typeof(DialogResult), storedResult)));
                 }
             }
             return DialogResult.None;
@@ -46,8 +46,8 @@ namespace Alrato.Ff.App.Logic.Settings {
                 // A missing list is created first, and the answer is then stored in it.
                 UserSettings.Default.RememberableMessages = new StringCollection();
             }
-            int num = UserSettings.Default.RememberableMessages.IndexOf(key.ToString());
-            if ((num == -1)) {
+            int index = UserSettings.Default.RememberableMessages.IndexOf(key.ToString());
+            if ((index == -1)) {
                 UserSettings.Default.RememberableMessages.Add(key.ToString());
                 UserSettings.Default.RememberableMessages.Add(result.ToString());
                 UserSettings.Default.Save();

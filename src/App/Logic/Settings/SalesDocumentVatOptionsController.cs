@@ -23,7 +23,6 @@ namespace Alrato.Ff.App.Logic.Settings {
         protected override void OnLoadCompanyProfile(Alrato.Ff.Core.Entities.CompanyProfile companyProfile) {
             this.View.LoadCompanyProfile(companyProfile);
             base.OnLoadCompanyProfile(companyProfile);
-            Alrato.Ff.App.Logic.Settings.ISalesDocumentVatOptionsView view = this.View;
             Alrato.Ff.Core.Entities.SalesDocumentOptions options;
             if ((this.Customer != null)) {
                 options = this.Customer.SalesDocumentOptions;
@@ -31,7 +30,7 @@ namespace Alrato.Ff.App.Logic.Settings {
             else {
                 options = companyProfile.SalesDocumentOptions;
             }
-            view.SetDataBinding(options);
+            this.View.SetDataBinding(options);
         }
         
         public Alrato.Ff.Core.Entities.Customer Customer {
@@ -41,7 +40,6 @@ namespace Alrato.Ff.App.Logic.Settings {
             // Setting null binds null; it does not go back to the company options.
             set {
                 this.customer = value;
-                Alrato.Ff.App.Logic.Settings.ISalesDocumentVatOptionsView view = this.View;
                 Alrato.Ff.Core.Entities.SalesDocumentOptions options;
                 if ((value != null)) {
                     options = value.SalesDocumentOptions;
@@ -49,7 +47,7 @@ namespace Alrato.Ff.App.Logic.Settings {
                 else {
                     options = null;
                 }
-                view.SetDataBinding(options);
+                this.View.SetDataBinding(options);
             }
         }
     }

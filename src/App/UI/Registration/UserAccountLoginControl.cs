@@ -86,14 +86,14 @@ namespace Alrato.Ff.App.UI.Registration
 
 		#region Event Handlers
 
-		private void panel2_Resize(object sender, EventArgs e)
+		private void panelText2_Resize(object sender, EventArgs e)
 		{
 			// A height of 0 leaves height unlimited, so the autosized label wraps at the panel
 			// width and the panel grows to fit.
 			InfoLabel2.MaximumSize = new System.Drawing.Size(panelText2.Width, 0);
 		}
 
-		private void infoPanel_Resize(object sender, EventArgs e)
+		private void panelText1_Resize(object sender, EventArgs e)
 		{
 			this.infoLabel.MaximumSize = new System.Drawing.Size(panelText1.Width, 0);
 		}
@@ -195,7 +195,7 @@ namespace Alrato.Ff.App.UI.Registration
 			this.panelText2.Size = new System.Drawing.Size(394, 50);
 			this.panelText2.TabIndex = 40;
 			this.panelText2.Visible = false;
-			this.panelText2.Resize += new System.EventHandler(this.panel2_Resize);
+			this.panelText2.Resize += new System.EventHandler(this.panelText2_Resize);
 			// 
 			// InfoLabel2
 			// 
@@ -255,7 +255,7 @@ namespace Alrato.Ff.App.UI.Registration
 			this.panelText1.Padding = new System.Windows.Forms.Padding(0, 0, 0, 10);
 			this.panelText1.Size = new System.Drawing.Size(394, 40);
 			this.panelText1.TabIndex = 42;
-			this.panelText1.Resize += new System.EventHandler(this.infoPanel_Resize);
+			this.panelText1.Resize += new System.EventHandler(this.panelText1_Resize);
 			// 
 			// infoLabel
 			// 

@@ -41,9 +41,8 @@ namespace Alrato.Ff.App.UI.Settings
 
 		private void btnBackupNow_Click(object sender, EventArgs e)
 		{
-			UserSettings settings = UserSettings.Default;
 			BootStrapper.Backup(Context.Current.Connection);
-			lblBackupResult.Text = string.Format(Dialogs.BackupDone, Context.Current.Connection.GetBackupFolderFullPath(settings.BackupDirectory));
+			lblBackupResult.Text = string.Format(Dialogs.BackupDone, Context.Current.Connection.GetBackupFolderFullPath(UserSettings.Default.BackupDirectory));
 		}
 	}
 }

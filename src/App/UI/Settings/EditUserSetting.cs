@@ -15,7 +15,7 @@ namespace Alrato.Ff.App.UI.Settings
 		private readonly WinfraLabel lblDescription = new WinfraLabel { Name = "lblDescription", AutoSize = true, Margin = new Padding(3, 7, 3, 0) };
 		private readonly ToolTip toolTip = new ToolTip();
 		private Control editor;
-		private string tooltip;
+		private string tooltipText;
 
 		public EditUserSetting()
 		{
@@ -39,7 +39,7 @@ namespace Alrato.Ff.App.UI.Settings
 		{
 			set
 			{
-				tooltip = value;
+				tooltipText = value;
 				if (editor != null)
 					toolTip.SetToolTip(editor, value);
 			}
@@ -60,8 +60,8 @@ namespace Alrato.Ff.App.UI.Settings
 				else
 					editor = new WinfraTextEditor { Name = "tbValue", Width = 200 };
 				table.Controls.Add(editor, 1, 0);
-				if (tooltip != null)
-					toolTip.SetToolTip(editor, tooltip);
+				if (tooltipText != null)
+					toolTip.SetToolTip(editor, tooltipText);
 				bm.SetBindingExpression(editor, "EditingObject." + value);
 			}
 		}

@@ -23,11 +23,11 @@ namespace Alrato.Ff.App.UI.Settings
         /// Adds a row of the label with the text (none when its name is null) and the editor, bound to the property of
         /// the editing object.
         /// </summary>
-        protected void AddRow(string label, string text, Control editor, string property)
+        protected void AddRow(string labelName, string text, Control editor, string property)
         {
             int row = table.RowCount++;
-            if (label != null)
-                table.Controls.Add(new WinfraLabel { AutoSize = true, Margin = new Padding(3, 7, 3, 0), Name = label, Text = text }, 0, row);
+            if (labelName != null)
+                table.Controls.Add(new WinfraLabel { AutoSize = true, Margin = new Padding(3, 7, 3, 0), Name = labelName, Text = text }, 0, row);
             table.Controls.Add(editor, 1, row);
             bm.SetBindingExpression(editor, "EditingObject." + property);
         }

@@ -101,8 +101,7 @@ namespace Alrato.Ff.App.UI.Settings
             // EventArgs.Empty on both paths.
             if (InvokeRequired)
             {
-                var callback = new EventHandler(DocumentAttachmentsChanged);
-                Invoke(callback, new object[] { sender, EventArgs.Empty });
+                Invoke(new EventHandler(DocumentAttachmentsChanged), new object[] { sender, EventArgs.Empty });
             }
             else
             {

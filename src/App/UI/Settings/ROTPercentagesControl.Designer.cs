@@ -39,15 +39,15 @@ namespace Alrato.Ff.App.UI.Settings
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            Infragistics.Win.UltraWinDataSource.UltraDataColumn label1 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("Label");
-            Infragistics.Win.UltraWinDataSource.UltraDataColumn ratePercent1 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("RatePercent");
-            Infragistics.Win.UltraWinGrid.UltraGridBand rotPercentage1 = new Infragistics.Win.UltraWinGrid.UltraGridBand("ROTPercentage", -1);
-            Infragistics.Win.UltraWinGrid.UltraGridColumn label = new Infragistics.Win.UltraWinGrid.UltraGridColumn("Label");
-            Infragistics.Win.UltraWinGrid.UltraGridColumn ratePercent = new Infragistics.Win.UltraWinGrid.UltraGridColumn("RatePercent");
-            Infragistics.Win.UltraWinToolbars.UltraToolbar paymentTerms = new Infragistics.Win.UltraWinToolbars.UltraToolbar("PaymentTerms");
-            Infragistics.Win.UltraWinToolbars.ButtonTool delete1 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Delete");
-            Infragistics.Win.UltraWinToolbars.ButtonTool delete = new Infragistics.Win.UltraWinToolbars.ButtonTool("Delete");
-            Infragistics.Win.UltraWinToolbars.ButtonTool _new = new Infragistics.Win.UltraWinToolbars.ButtonTool("New");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn1 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("Label");
+            Infragistics.Win.UltraWinDataSource.UltraDataColumn ultraDataColumn2 = new Infragistics.Win.UltraWinDataSource.UltraDataColumn("RatePercent");
+            Infragistics.Win.UltraWinGrid.UltraGridBand ultraGridBand1 = new Infragistics.Win.UltraWinGrid.UltraGridBand("ROTPercentage", -1);
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn1 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("Label");
+            Infragistics.Win.UltraWinGrid.UltraGridColumn ultraGridColumn2 = new Infragistics.Win.UltraWinGrid.UltraGridColumn("RatePercent");
+            Infragistics.Win.UltraWinToolbars.UltraToolbar ultraToolbar1 = new Infragistics.Win.UltraWinToolbars.UltraToolbar("PaymentTerms");
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool1 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Delete");
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool3 = new Infragistics.Win.UltraWinToolbars.ButtonTool("Delete");
+            Infragistics.Win.UltraWinToolbars.ButtonTool buttonTool2 = new Infragistics.Win.UltraWinToolbars.ButtonTool("New");
             this.grid = new Alrato.Ff.App.UI.Settings.DataGrid();
             this.ds = new Alrato.WinForms.Data.WinfraDataSource();
             this.utm = new Infragistics.Win.UltraWinToolbars.UltraToolbarsManager(this.components);
@@ -67,20 +67,20 @@ namespace Alrato.Ff.App.UI.Settings
             this.grid.DataSource = this.ds;
             this.grid.DefaultCell = null;
             this.grid.DisplayLayout.AutoFitStyle = Infragistics.Win.UltraWinGrid.AutoFitStyle.ResizeAllColumns;
-            label.Header.VisiblePosition = 0;
-            label.Width = 201;
-            ratePercent.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.Suggest;
-            ratePercent.Header.VisiblePosition = 1;
-            ratePercent.MaskClipMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeLiterals;
-            ratePercent.MaskDataMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeLiterals;
-            ratePercent.MaskDisplayMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeBoth;
-            ratePercent.MaskInput = "nn.nn %";
-            ratePercent.PromptChar = ' ';
-            ratePercent.Width = 99;
-            rotPercentage1.Columns.AddRange(new object[] {
-            label,
-            ratePercent});
-            this.grid.DisplayLayout.BandsSerializer.Add(rotPercentage1);
+            ultraGridColumn1.Header.VisiblePosition = 0;
+            ultraGridColumn1.Width = 201;
+            ultraGridColumn2.AutoCompleteMode = Infragistics.Win.AutoCompleteMode.Suggest;
+            ultraGridColumn2.Header.VisiblePosition = 1;
+            ultraGridColumn2.MaskClipMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeLiterals;
+            ultraGridColumn2.MaskDataMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeLiterals;
+            ultraGridColumn2.MaskDisplayMode = Infragistics.Win.UltraWinMaskedEdit.MaskMode.IncludeBoth;
+            ultraGridColumn2.MaskInput = "nn.nn %";
+            ultraGridColumn2.PromptChar = ' ';
+            ultraGridColumn2.Width = 99;
+            ultraGridBand1.Columns.AddRange(new object[] {
+            ultraGridColumn1,
+            ultraGridColumn2});
+            this.grid.DisplayLayout.BandsSerializer.Add(ultraGridBand1);
             this.grid.DisplayLayout.Override.AllowAddNew = Infragistics.Win.UltraWinGrid.AllowAddNew.TemplateOnBottom;
             this.grid.DisplayLayout.Override.RowSelectors = Infragistics.Win.DefaultableBoolean.False;
             this.grid.DisplayLayout.ScrollBounds = Infragistics.Win.UltraWinGrid.ScrollBounds.ScrollToFill;
@@ -94,12 +94,12 @@ namespace Alrato.Ff.App.UI.Settings
             // 
             // ds
             // 
-            label1.Tag = "Label";
-            ratePercent1.DataType = typeof(decimal);
-            ratePercent1.Tag = "RatePercent";
+            ultraDataColumn1.Tag = "Label";
+            ultraDataColumn2.DataType = typeof(decimal);
+            ultraDataColumn2.Tag = "RatePercent";
             this.ds.Band.Columns.AddRange(new object[] {
-            label1,
-            ratePercent1});
+            ultraDataColumn1,
+            ultraDataColumn2});
             this.ds.Band.Key = "ROTPercentage";
             this.ds.Grid = this.grid;
             this.ds.SelectCommand = null;
@@ -118,29 +118,29 @@ namespace Alrato.Ff.App.UI.Settings
             this.utm.LockToolbars = true;
             this.utm.RuntimeCustomizationOptions = Infragistics.Win.UltraWinToolbars.RuntimeCustomizationOptions.None;
             this.utm.ShowFullMenusDelay = 500;
-            paymentTerms.DockedColumn = 0;
-            paymentTerms.DockedRow = 0;
-            paymentTerms.NonInheritedTools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
-            delete1});
-            paymentTerms.Text = "PaymentTerms";
+            ultraToolbar1.DockedColumn = 0;
+            ultraToolbar1.DockedRow = 0;
+            ultraToolbar1.NonInheritedTools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
+            buttonTool1});
+            ultraToolbar1.Text = "PaymentTerms";
             this.utm.Toolbars.AddRange(new Infragistics.Win.UltraWinToolbars.UltraToolbar[] {
-            paymentTerms});
+            ultraToolbar1});
             this.utm.ToolbarSettings.AllowCustomize = Infragistics.Win.DefaultableBoolean.False;
             this.utm.ToolbarSettings.AllowHiding = Infragistics.Win.DefaultableBoolean.False;
             this.utm.ToolbarSettings.FillEntireRow = Infragistics.Win.DefaultableBoolean.True;
             this.utm.ToolbarSettings.ToolDisplayStyle = Infragistics.Win.UltraWinToolbars.ToolDisplayStyle.ImageAndText;
             this.utm.ToolbarSettings.ToolSpacing = 3;
-            _new.SharedPropsInternal.Caption = "New";
+            buttonTool2.SharedPropsInternal.Caption = "New";
             Infragistics.Win.Appearance appearance15 = new Infragistics.Win.Appearance();
             appearance15.Image = global::Alrato.Ff.App.Properties.Resources.document_add_16;
-            _new.SharedPropsInternal.AppearancesSmall.Appearance = appearance15;
+            buttonTool2.SharedPropsInternal.AppearancesSmall.Appearance = appearance15;
             Infragistics.Win.Appearance appearance16 = new Infragistics.Win.Appearance();
             appearance16.Image = global::Alrato.Ff.App.Properties.Resources.document_remove_16;
-            delete.SharedPropsInternal.AppearancesSmall.Appearance = appearance16;
-            delete.SharedPropsInternal.Caption = "Delete";
+            buttonTool3.SharedPropsInternal.AppearancesSmall.Appearance = appearance16;
+            buttonTool3.SharedPropsInternal.Caption = "Delete";
             this.utm.Tools.AddRange(new Infragistics.Win.UltraWinToolbars.ToolBase[] {
-            _new,
-            delete});
+            buttonTool2,
+            buttonTool3});
             this.utm.ToolClick += new Infragistics.Win.UltraWinToolbars.ToolClickEventHandler(this.utm_ToolClick);
             // 
             // _ControlBase_Toolbars_Dock_Area_Top

@@ -98,9 +98,9 @@ namespace Alrato.Ff.App.UI.Settings
             ColumnsCollection columns = grid.DisplayLayout.Bands[0].Columns;
             UltraGridColumn labelColumn = columns["Label"];
             UltraGridColumn ratePercentColumn = columns["RatePercent"];
-            var enabled = editEnabled ? Activation.AllowEdit : Activation.Disabled;
-            ratePercentColumn.CellActivation = enabled;
-            labelColumn.CellActivation = enabled;
+            var activation = editEnabled ? Activation.AllowEdit : Activation.Disabled;
+            ratePercentColumn.CellActivation = activation;
+            labelColumn.CellActivation = activation;
 
             // The toolbar holds Delete, so it is enabled only for a selected custom rate.
             utm.Enabled = selectedRotPercentage != null && editEnabled;
