@@ -1298,12 +1298,6 @@ namespace Alrato.Ff.App.UI.Documents
             Infragistics.Win.Appearance appearance10 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance11 = new Infragistics.Win.Appearance();
             Infragistics.Win.Appearance appearance12 = new Infragistics.Win.Appearance();
-            this.lblDocumentNumber = new Alrato.WinForms.Editors.WinfraLabel();
-            this.lblDocumentNumber2 = new Alrato.WinForms.Editors.WinfraLabel();
-            this.lblDocumentNumber3 = new Alrato.WinForms.Editors.WinfraLabel();
-            this.lblDocumentNumber4 = new Alrato.WinForms.Editors.WinfraLabel();
-            this.documentStatusLabel = new Infragistics.Win.Misc.UltraLabel();
-            this.cmbStatus = new Alrato.Ff.App.UI.General.DocumentStatusDropDown();
             this.moreOptionsBottomPanel = new System.Windows.Forms.Panel();
             this.moreOptionsTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.rutLabel = new Alrato.WinForms.Editors.WinfraLabel();
