@@ -1,5 +1,4 @@
 using static DataObjects.NET.Session;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace Alrato.Ff.App.Logic.Settings {
     /// <summary>

@@ -1,6 +1,5 @@
 using DataObjects.NET;
 using static DataObjects.NET.Session;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace Alrato.Ff.App.Logic.Settings {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Specialized;
 using System.Windows.Forms;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace Alrato.Ff.App.Logic.Settings {
     /// <summary>

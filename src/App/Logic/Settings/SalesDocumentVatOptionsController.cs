@@ -1,4 +1,3 @@
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace Alrato.Ff.App.Logic.Settings {
     /// <summary>

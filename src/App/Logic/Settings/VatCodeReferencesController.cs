@@ -5,7 +5,6 @@ using Alrato.Ff.Core.Entities;
 using Alrato.Ff.Core.Services;
 using Alrato.Ff.App.Metadata;
 using Alrato.Ff.Localization;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace Alrato.Ff.App.Logic.Settings {
     /// <summary>

@@ -2,7 +2,6 @@ using DataObjects.NET;
 using static DataObjects.NET.Session;
 using Alrato.Ff.Core.Entities;
 using Alrato.Ff.App.Metadata;
-using Microsoft.VisualBasic.CompilerServices;
 
 namespace Alrato.Ff.App.Logic.Settings {
     /// <summary>
