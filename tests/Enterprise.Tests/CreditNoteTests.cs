@@ -30,10 +30,17 @@ namespace Enterprise.Tests
 			public readonly ShellForm Form = new ShellForm();
 			public readonly CreditNoteControl Page;
 
-			public Shell(bool rot = false)
+			/// <param name="unitCodes">The codes of the company's units, one unit each (null: a unit without a code).</param>
+			public Shell(bool rot = false, params string[] unitCodes)
 			{
 				Company = Db.Session.GetService<CreationService>().CompanyProfile("Bygg AB", Db.Session.GetService<LookupService>().Country("se"));
 				Company.ActivateRotFradrag = rot;
+				foreach (string code in unitCodes)
+				{
+					Unit unit = Db.Session.CreateObject<Unit>();
+					unit.Code = code;
+					Company.Units.Add(unit);
+				}
 				Context.Current.Session = Db.Session;
 				WinfraUserControl.Session = Db.Session;
 				new ShellController(new BootStrapper(new string[0], typeof(BootStrapper).Assembly), Form).LoadCompanyProfile(Company);
@@ -247,6 +254,19 @@ namespace Enterprise.Tests
 				list.SelectedItem = "6 procent";
 				typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { EventArgs.Empty });
 				Assert.Equal("6 procent", ((SalesItem)note.Items.Single()).VatGroup.Name);
+			}
+		}
+
+		[Fact]
+		public void AUnitWithoutACodeLeavesItOutOfTheUnitCellsListOfTheOtherUnits()
+		{
+			using (Shell shell = new Shell(false, "st", null, "tim"))
+			{
+				shell.NewNote(null, shell.Product("A", 100), 1);
+				DataGridView view = Ui.FindOf<DataGridView>(Ui.FindOf<Alrato.Ff.App.UI.DataGrid>(shell.Page));
+				view.CurrentCell = view["UnitCode", 1];
+				view.BeginEdit(true);
+				Assert.Equal(new[] { "st", "tim" }, ((ComboBox)view.EditingControl).Items.Cast<string>());
 			}
 		}
 

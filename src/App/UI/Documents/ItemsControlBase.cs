@@ -198,7 +198,7 @@ namespace Alrato.Ff.App.UI.Documents
 		public void LoadUnits(IEnumerable<Unit> units)
 		{
 			UnitCodes = units.Select(u => u.Code).ToList();
-			SetValueList("UnitCode", UnitCodes.Distinct().ToDictionary(code => (object)code, code => code));
+			SetValueList("UnitCode", UnitCodes.Where(code => !string.IsNullOrEmpty(code)).Distinct().ToDictionary(code => (object)code, code => code));
 		}
 
 		public void LoadVatGroups(IEnumerable<VatGroup> vatGroups, VatZone vatZone, DateTime date)
