@@ -241,8 +241,7 @@ namespace Alrato.Ff.Core.Entities
 		    if (this.suspendCalculation)
                 return;
 
-		    // The decimal constructor with scale 2 gives 0.00, so the sums keep at least two
-		    // decimals even when there are no items.
+		    // 0.00m has scale 2, so the sums keep at least two decimals even when there are no items.
 		    decimal netTotalBeforeDiscount = 0.00m;
 			decimal grossTotalBeforeDiscount = 0.00m;
             decimal netTotal = 0.00m;

@@ -1,4 +1,3 @@
-
 namespace Alrato.Ff.App.Logic.Settings {
     /// <summary>
     /// VAT options for sales documents, from the customer when set, otherwise from the company.
